@@ -1,0 +1,15 @@
+/// <summary>
+/// The numbers are explicit because serialized fields store the integer. Renumbering or reordering
+/// would change which mode existing saved settings select.
+/// </summary>
+[System.Serializable]
+public enum AAMode
+{
+    FXAA2 = 0,
+    FXAA3Console = 1,
+    FXAA1PresetA = 2,
+    FXAA1PresetB = 3,
+    NFAA = 4,
+    SSAA = 5,
+    DLAA = 6,
+}

@@ -1,0 +1,21 @@
+using System;
+
+[Serializable]
+public class level4 : UnityEngine.MonoBehaviour
+{
+    /// <summary>
+    /// Level 4 uses missile speed 140, the fastest shown.
+    /// </summary>
+    public virtual void Awake()
+    {
+        spmaster.missilespeed = 140;
+    }
+
+    /// <summary>
+    /// Runs only if called from outside.
+    /// </summary>
+    public virtual void Main()
+    {
+        spmaster.level = 4;
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class scrolltexture01 : MonoBehaviour {
+
+public float scrollSpeed = 0.5f;
+
+public float offset;
+
+/// <summary>
+/// Called every 0.05 s; the main texture scrolls left by scrollSpeed per second.
+/// </summary>
+public
+void  tex (){
+offset += scrollSpeed * Time.deltaTime;
+renderer.material.mainTextureOffset = new Vector2 (-offset, 0);
+}
+public void  Main (){
+InvokeRepeating("tex", 0.05f, 0.05f);
+}
+}
