@@ -57,10 +57,6 @@ public class heliexplo : MonoBehaviour
         Destroy(gameObject);
     }
 
-    /// <summary>
-    /// Main is not a Unity message, so frame stepping and the 2 second destroy depend on something
-    /// calling Main.
-    /// </summary>
     public virtual void Main()
     {
         InvokeRepeating("go", 0.1f, 0.08f);

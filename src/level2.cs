@@ -22,9 +22,6 @@ public class level2 : MonoBehaviour
         mpmaster.plus = 1.35f;
     }
 
-    /// <summary>
-    /// Main is not a Unity message here, so level is set only if something calls it.
-    /// </summary>
     public virtual void Main()
     {
         spmaster.level = 2;

@@ -11,9 +11,6 @@ public class level3 : UnityEngine.MonoBehaviour
         spmaster.missilespeed = 100;
     }
 
-    /// <summary>
-    /// Runs only if called from outside.
-    /// </summary>
     public virtual void Main()
     {
         spmaster.level = 3;

@@ -11,9 +11,6 @@ public class level4 : UnityEngine.MonoBehaviour
         spmaster.missilespeed = 140;
     }
 
-    /// <summary>
-    /// Runs only if called from outside.
-    /// </summary>
     public virtual void Main()
     {
         spmaster.level = 4;

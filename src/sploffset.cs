@@ -15,10 +15,6 @@ public class sploffset : MonoBehaviour {
         this.renderer.material.mainTextureOffset= new Vector2(0, -offset);
     }
 
-    /// <summary>
-    /// The engine does not call Main on a C# component by itself, so the scroll starts only if
-    /// something calls it.
-    /// </summary>
     public void Main() {
         InvokeRepeating("tex", .05f, .05f);
     }

@@ -19,7 +19,7 @@ public class statsguisp : MonoBehaviour
   // bonus stays 0 except on level 14, so boss kills score nothing elsewhere.
   if(spmaster.level==14)
   bonus = 10;
-  if(!mpmaster.joystick)
+  if(!spmaster.joystick)
   Screen.showCursor = true;
   print("mission success");
   if(mpmaster.web==iffial)

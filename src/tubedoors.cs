@@ -65,10 +65,6 @@ audio.Play();
 parent.animation.CrossFade("doors2");
 }
 
-/// <summary>
-/// Unity does not call Main on a C# component, so the repeating check starts only if something
-/// calls Main.
-/// </summary>
 public void Main () {
 InvokeRepeating("check",1,1);
 }
