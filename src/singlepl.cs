@@ -64,8 +64,6 @@ public class singlepl : MonoBehaviour {
     /// </summary>
     public void OnTriggerEnter(Collider other) {
         if (other.gameObject.tag == "Player") {
-            // This trigger always takes the single-player route.
-            this.mp = false;
             StartCoroutine(loady());
             UnityEngine.Object.Destroy(other.gameObject);
         }
