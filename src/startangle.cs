@@ -6,11 +6,7 @@ public class startangle : MonoBehaviour {
     public startangle() {
     }
 
-    /// <summary>
-    /// The lowercase name means Unity never calls this as Awake. It adds theangle only when called
-    /// directly.
-    /// </summary>
-    public void awake() {
+    public void Awake() {
         this.transform.eulerAngles= this.transform.eulerAngles+theangle;
     }
 }
