@@ -80,27 +80,26 @@ public class ScreensCameraTests : SceneTest
     [Fact]
     public void HudPlacersUseScreenFractionsInFrontOfTheMainCameraAndAWideScreen()
     {
-        GameObject cam = Host.Create("cam", "MainCamera");
+        Vector3 p = new Vector3(1, 2, 3);
+        GameObject cam = Host.Create("cam", "MainCamera"), once = Host.Create("once"), each = Host.Create("each"), l = At("l", p), r = At("r", p);
         Host.Add<Camera>(cam);
-        GameObject once = Host.Create("once"), each = Host.Create("each"), left = At("l", new Vector3(1, 2, 3)), right = At("r", new Vector3(1, 2, 3));
         Host.Add<poscamedge>(once, c => { c.xx = 0.5f; c.yy = 0.5f; });
-        Host.Add<poscamedge2>(each, c => { c.xx = 0.5f; c.yy = 0.5f; c.zz = 4; });
-        Host.Add<posxadjust>(left);
-        Host.Add<posxadjust2>(right);
+        Host.Add<poscamedge2>(each, c => { c.xx = 1; c.yy = 0.5f; c.zz = 4; });
+        Host.Add<posxadjust>(l);
+        Host.Add<posxadjust2>(r);
         Host.SetScreen(1136, 640);
         Host.Frame();
         cam.transform.position = new Vector3(0, 10, 0);
         Host.Frame();
         Near(new Vector3(0, 0, 8), once.transform.position);
-        Near(new Vector3(0, 10, 4), each.transform.position);
-        Near(new Vector3(-7.03f, 2, 3), left.transform.position);
-        Near(new Vector3(7.03f, 2, 3), right.transform.position);
+        Near(new Vector3(4.1f, 10, 4), each.transform.position);
+        Near(new Vector3(-7.03f, 2, 3), l.transform.position);
+        Near(new Vector3(7.03f, 2, 3), r.transform.position);
 
         Host.SetScreen(1024, 768);
-        GameObject other = At("o", new Vector3(1, 2, 3));
-        Host.Add<posxadjust>(other);
+        Host.Add<posxadjust>(l = At("o", p));
         Host.Frame();
-        Near(new Vector3(1, 2, 3), other.transform.position);
+        Near(p, l.transform.position);
     }
 
     [Fact]
@@ -126,6 +125,7 @@ public class ScreensCameraTests : SceneTest
         GameObject cam = Host.Create("cam"), gate = Host.Create("gate");
         Host.Create("child", "Untagged", cam);
         Host.Add<camchange>(gate, c => c.cam = cam);
+        Host.Frame();
         Host.Trigger(gate, "OnTriggerEnter", Host.Create("p", "Player"));
         Assert.Empty(Host.log);
         Host.Trigger(gate, "OnTriggerEnter", Host.Create("c", "SpaceCraft"));
