@@ -18,20 +18,19 @@ public class prevplane : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Leaving the trigger steps the hangar selection forward and wraps 0..3.
+    /// Leaving the trigger steps the hangar selection back and wraps 0..3.
     /// </summary>
     public virtual void OnTriggerExit(UnityEngine.Collider other)
     {
         if (((UnityEngine.Component)other).gameObject.tag == "Player")
         {
-            mpmaster.chooseplane = mpmaster.chooseplane + 1;
+            mpmaster.chooseplane = mpmaster.chooseplane - 1;
             if (mpmaster.chooseplane > 3)
                 mpmaster.chooseplane = 0;
-            // Never reached after an increment, but it keeps the index in range if the value was
-            // already negative.
+            // Stepping back from plane 0 wraps to plane 3.
             if (mpmaster.chooseplane < 0)
                 mpmaster.chooseplane = 3;
-            // Only the wrap to 0 starts a hangar coroutine here.
+            // Only reaching plane 0 starts a hangar coroutine here.
             if (mpmaster.chooseplane == 0)
                 this.StartCoroutine_Auto(this.otherscript.plane4());
         }

@@ -18,7 +18,7 @@ public Material skymat3;
     /// </summary>
     public virtual void Awake()
     {
-        if (mpmaster.map == "Clacio")
+        if (mpmaster.map == "Glacio")
         {
             ((Skybox) Camera.main.GetComponent(typeof(Skybox))).material = skymat1;
         }

@@ -80,10 +80,13 @@ namespace UnityEngine
         public static bool showCursor { get; set; } = true;
         public static bool fullScreen { get; set; }
 
+        internal static int pendingWidth, pendingHeight;
+
+        // As in the engine, the new size takes effect when the current frame ends.
         public static void SetResolution(int width, int height, bool fullscreen)
         {
-            Screen.width = width;
-            Screen.height = height;
+            pendingWidth = width;
+            pendingHeight = height;
             fullScreen = fullscreen;
         }
     }
