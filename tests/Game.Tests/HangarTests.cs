@@ -19,6 +19,14 @@ public abstract class HangarScene : SceneTest, IDisposable
 
     protected static object Get(object c, string field) { return c.GetType().GetField(field).GetValue(c); }
 
+    protected static void AsksASecondLater(string level)
+    {
+        Host.Run(0.9f);
+        Assert.Empty(Host.levelsLoaded);
+        Host.Run(0.2f);
+        Assert.Equal(new[] { level }, Host.levelsLoaded);
+    }
+
     protected static Texture MainTex(Component c) { return c.renderer.material.textures["_MainTex"]; }
 }
 
@@ -43,14 +51,11 @@ public class HangarLevelSelectTests : HangarScene
         Host.Frame();
         Assert.Equal(new[] { m.l1b, m.l2b, m.l4b }, new[] { m.l1, m.l2, m.l4 });
         Assert.Equal(1, m.audio.plays);
-        Host.Run(0.9f);
-        Assert.Empty(Host.levelsLoaded);
-        Host.Run(0.2f);
-        Assert.Equal(new[] { "skybattleslevel10" }, Host.levelsLoaded);
+        AsksASecondLater("skybattleslevel10");
     }
 
     [Fact]
-    public void EveryOtherButtonAsksForItsLevel()
+    public void EachRemainingButtonAsksForItsLevel()
     {
         var presses = new (Func<MonoBehaviour>, string)[] {
             (() => Menu<spmenudemo>(), "l2"), (() => Menu<spmenudemomibile>(), "l2"), (() => Menu<spmenudemomibile>(), "l3"),
@@ -116,10 +121,7 @@ public class HangarPortalTests : HangarScene
         Assert.True(player == null);
         Assert.Same(lit, portal.renderer.material);
         Assert.Equal(1, portal.audio.plays);
-        Host.Run(0.9f);
-        Assert.Empty(Host.levelsLoaded);
-        Host.Run(0.2f);
-        Assert.Equal(new[] { "skybattleslevel9" }, Host.levelsLoaded);
+        AsksASecondLater("skybattleslevel9");
     }
 
     [Fact]
