@@ -1,0 +1,149 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// A boss scene: HUD, message, explosions and the player's gems; zones are parts of a boss.
+public abstract class BossesOneScene : SceneTest, IDisposable
+{
+    protected GameObject hud, msg, xplo, explo;
+    protected gems gm;
+
+    protected BossesOneScene()
+    {
+        hud = With<Renderer>("hud");
+        msg = With<Animation>("msg");
+        xplo = Go("xplo");
+        explo = Go("explo");
+        GameObject fade = With<Animation>("fade"), p = Go("player", "Player");
+        Host.Add<Renderer>(fade);
+        Host.Add<Rigidbody>(p);
+        gm = Host.Add<gems>(p, g => { g.fade = fade; g.howmanygems = 1; });
+    }
+
+    public void Dispose() { Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception")); }
+
+    protected static GameObject Go(string n, string tag = "Untagged", GameObject parent = null) { return Host.Create(n, tag, parent); }
+
+    protected static GameObject With<T>(string n, GameObject parent = null) where T : Component, new()
+    {
+        GameObject g = Go(n, "Untagged", parent);
+        Host.Add<T>(g);
+        return g;
+    }
+
+    protected T Zone<T>(GameObject boss, params object[] kv) where T : MonoBehaviour, new()
+    {
+        GameObject z = With<Renderer>("zone", boss);
+        object[] all = new object[] { "part", Host.Add<ParticleSystem>(z), "message", msg, "parenty", boss, "xplo", xplo,
+            "explo", explo, "hud", hud, "other", gm }.Concat(kv).ToArray();
+        return Host.Add<T>(z, c =>
+        {
+            for (int i = 0; i < all.Length; i += 2)
+            {
+                var f = typeof(T).GetField((string)all[i]);
+                if (f != null) f.SetValue(c, all[i + 1] is IConvertible ? Convert.ChangeType(all[i + 1], f.FieldType) : all[i + 1]);
+            }
+        });
+    }
+
+    // The scene's first frame (the gems' Awake clears the count), then the gems taken.
+    protected static void Begin(int gemsTaken) { Host.Frame(); spmaster.gemcount = gemsTaken; }
+
+    protected static void Enter(Component z, string msg = "OnTriggerEnter", string tag = "missile") { Host.Trigger(z.gameObject, msg, Go("m", tag)); }
+
+    // A missile passes through the zone; the zone's check runs its frames.
+    protected static void Hit(Component z)
+    {
+        Enter(z);
+        Enter(z, "OnTriggerExit");
+        for (int i = 0; i < 4; i++) Host.Frame();
+    }
+
+    protected float Hud() { return hud.renderer.material.mainTextureOffset.x; }
+    protected string Msg() { return msg.animation.played.LastOrDefault(); }
+}
+
+public class BossesOneAirshipTests : BossesOneScene
+{
+    [Fact]
+    public void AirshipFallsAtEightZonesAndEndsTheLevelThroughGems()
+    {
+        GameObject ship = Go("ship");
+        hitairship[] zones = Enumerable.Range(0, 8).Select(i => Zone<hitairship>(ship, "hitlimit", 2, "gemlimit", 1)).ToArray();
+        Begin(1);
+        Enter(zones[0]);
+        Host.Frame();
+        Assert.Equal(0.33f, Hud());
+        foreach (hitairship z in zones.Take(7)) Hit(z);
+        Assert.Equal(7, spmaster.airshiphits);
+        Assert.Equal(0.66f, Hud());
+        Assert.True(zones[0].part.playing);
+        Assert.NotNull(GameObject.Find("xplo(Clone)"));
+        Assert.True(ship && Msg() == null);
+        Hit(zones[7]);
+        Assert.False(ship);
+        Assert.Equal(1, spmaster.bosskills);
+        Assert.Equal("message2", Msg());
+        Assert.NotNull(GameObject.Find("explo(Clone)"));
+        Host.Run(6.1f);
+        Assert.Equal(new[] { "score" }, Host.levelsLoaded);
+    }
+
+    [Fact]
+    public void ZoneCountsMissilesOnlyOnceAndNoGemsKeepTheLevel()
+    {
+        GameObject ship = Go("ship");
+        hitairship[] zones = Enumerable.Range(0, 8).Select(i => Zone<hitairship>(ship, "hitlimit", 2, "gemlimit", 1)).ToArray();
+        Begin(0);
+        Enter(zones[0], tag: "Untagged");
+        Enter(zones[0]);
+        Host.Frame();
+        Assert.Equal(0, spmaster.airshiphits);
+        Hit(zones[0]);
+        Hit(zones[0]);
+        Assert.Equal(1, spmaster.airshiphits);
+        foreach (hitairship z in zones.Skip(1)) Hit(z);
+        Assert.False(ship);
+        Host.Run(7);
+        Assert.False(spmaster.levelend);
+        Assert.Empty(Host.levelsLoaded);
+    }
+
+    [Fact]
+    public void SecondAirshipFallsAtElevenZones()
+    {
+        GameObject ship = Go("ship2");
+        hitdragon2[] zones = Enumerable.Range(0, 11).Select(i => Zone<hitdragon2>(ship, "hitlimit", 2)).ToArray();
+        Begin(0);
+        foreach (hitdragon2 z in zones.Take(10)) Hit(z);
+        Assert.Equal(10, spmaster.airshiphits2);
+        Assert.True(ship && Msg() == null);
+        Hit(zones[10]);
+        Assert.False(ship);
+        Assert.Equal("message2", Msg());
+        Assert.NotNull(GameObject.Find("explo(Clone)"));
+    }
+
+    [Fact]
+    public void NavigatorsSteerAtTheirTargets()
+    {
+        GameObject a = Go("a"), b = Go("b"), target = Go("t"), aim = Go("aim"), aim2 = Go("aim2"), near = Go("near");
+        Host.Add<Rigidbody>(a, r => r.useGravity = false);
+        near.transform.position = new Vector3(50, 0, 0);
+        var nav = Host.Add<airshipnavigator>(a, n => { n.target = target.transform; n.thetarget = aim.transform; n.thetarget2 = near.transform; n.speed = 50; });
+        Host.Add<airshipnavigator2>(b, n => { n.target = target.transform; n.thetarget = aim2.transform; n.speed = 50; n.rotSpeed = 1; });
+        target.transform.position = new Vector3(100, 50, 500);
+        Host.Frame();
+        Assert.Equal(1, a.rigidbody.drag);
+        Assert.Equal(target.transform.position, aim.transform.position);
+        Assert.Equal(0, b.transform.forward.y, 4);
+        Assert.True(b.transform.forward.x > 0.19f);
+        target.transform.position = new Vector3(-90, 0, 0);
+        spmaster.planeisdestroyed = true;
+        Host.Frame();
+        Assert.Equal(55, a.rigidbody.drag);
+        Assert.Equal(1, a.transform.forward.x, 4);
+        Assert.True(b.transform.forward.x > 0.15f);
+    }
+}
