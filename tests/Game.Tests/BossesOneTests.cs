@@ -147,3 +147,126 @@ public class BossesOneAirshipTests : BossesOneScene
         Assert.True(b.transform.forward.x > 0.15f);
     }
 }
+
+public class BossesOneB52Tests : BossesOneScene
+{
+    GameObject plane, vm, root, bigx;
+    dieplane die;
+    dragondieparts[] parts;
+
+    public BossesOneB52Tests()
+    {
+        plane = With<Renderer>("b52");
+        vm = With<AudioSource>("vm");
+        root = With<Animation>("path");
+        bigx = With<ParticleSystem>("bigx");
+        Host.Add<Rigidbody>(plane, r => r.isKinematic = true);
+        Host.Add<b52pathspeed>(root, p => { p.speedy1 = 1; p.speedy2 = 2; p.speedy3 = 3; });
+        parts = Enumerable.Range(0, 10).Select(i => Host.Add<dragondieparts>(With<Rigidbody>("part", plane), d => d.col = With<Collider>("col"))).ToArray();
+        die = Host.Add<dieplane>(plane, d =>
+        {
+            d.shooter1 = Go("gun");
+            d.root = root;
+            d.vm = vm;
+            d.bigx = bigx.GetComponent<ParticleSystem>();
+            for (int i = 0; i < 10; i++) typeof(dieplane).GetField("otherscript" + (i + 1)).SetValue(d, parts[i]);
+        });
+        vm.transform.localPosition = new Vector3(0, 5, 0);
+    }
+
+    hitb52 Zone() { return Zone<hitb52>(plane, "hitlimit", 2, "bosshitlimit", 2, "gemlimit", 1, "ttlbosses", 1, "otherscript", die); }
+
+    [Fact]
+    public void B52FallsAtItsHitLimitBreaksUpOnTheFloorAndEndsTheLevel()
+    {
+        hitb52 z1 = Zone(), z2 = Zone();
+        Begin(1);
+        Assert.Equal(2, root.animation["path2"].speed);
+        Hit(z1);
+        Assert.Equal(1, spmaster.bosshits);
+        Assert.True(plane.rigidbody.isKinematic);
+        Hit(z2);
+        Assert.Equal(1, spmaster.bosskills);
+        Assert.Equal(1, spmaster.enemykill);
+        Assert.Null(GameObject.Find("gun"));
+        Host.Run(1);
+        Assert.True(plane.rigidbody.velocity.y < -5);
+        Host.Trigger(plane, "OnTriggerEnter", Go("f", "floor"));
+        Host.Frame();
+        Assert.False(plane.renderer.enabled);
+        Assert.True(vm.audio.playing && bigx.GetComponent<ParticleSystem>().playing);
+        Assert.Equal(0, vm.transform.localPosition.y);
+        Assert.All(parts, p => Assert.True(p.rigidbody.velocity.z < -20));
+        Assert.Equal(0.0001f, root.animation["path3"].speed);
+        Host.Run(5);
+        Assert.Equal(new[] { "score" }, Host.levelsLoaded);
+        Assert.Null(Msg());
+    }
+
+    [Fact]
+    public void B52WithoutGemsShowsTheMessageAfterFourSeconds()
+    {
+        hitb52 z = Zone(), z2 = Zone();
+        Begin(0);
+        Host.Trigger(plane, "OnTriggerEnter", Go("w", "world"));
+        Hit(z);
+        Hit(z);
+        Assert.Equal(1, spmaster.bosshits);
+        Assert.True(plane.renderer.enabled);
+        Hit(z2);
+        Host.Run(3.8f);
+        Assert.Null(Msg());
+        Host.Run(0.2f);
+        Assert.Equal("message2", Msg());
+        Host.Run(5);
+        Assert.Empty(Host.levelsLoaded);
+    }
+
+    [Fact]
+    public void B52FliesItsWaypointsAndTriggerTagsPickTheClips()
+    {
+        GameObject a = Go("wa"), b = Go("wb");
+        a.transform.position = new Vector3(100, 0, 0);
+        b.transform.position = new Vector3(0, 0, 100);
+        Host.Add<b52nav>(plane, n => { n.targetroto = new[] { a, b }; n.speed = 50; });
+        GameObject n2 = With<Animation>("nav2"), n3 = With<Animation>("nav3");
+        Host.Add<Rigidbody>(n3, r => r.useGravity = false);
+        n3.transform.position = new Vector3(0, 200, 0);
+        var nav2 = Host.Add<b52nav2>(n2, n => n.taggy = "");
+        var nav3 = Host.Add<b52nav3>(n3);
+        Host.Frame();
+        Assert.Equal(1, plane.transform.forward.x, 4);
+        Assert.True(n3.rigidbody.velocity.y < 0);
+        Host.Trigger(n2, "OnTriggerEnter", Go("l", "left"));
+        Host.Trigger(n3, "OnTriggerEnter", Go("r", "right"));
+        Host.Frame();
+        Assert.Equal("left", n2.animation.clip);
+        Assert.Equal(0.5f, n2.animation["left"].speed);
+        Assert.Equal("right", n3.animation.clip);
+        Host.Trigger(n2, "OnTriggerEnter", Go("u", "up"));
+        Host.Trigger(n3, "OnTriggerEnter", Go("u", "up"));
+        Host.Run(1);
+        Assert.True(nav2.goup && nav3.goup && nav2.x < -4);
+        Assert.InRange(n3.transform.eulerAngles.x, 340, 355);
+        Assert.Equal("left", n2.animation.clip);
+        Host.Run(6.1f);
+        Assert.Equal(1, plane.transform.forward.z, 4);
+        Assert.True(nav2.goup && !nav3.goup && !nav3.able);
+        Host.Run(3);
+        Assert.False(nav2.goup);
+    }
+
+    [Fact]
+    public void MineAimsAtThePlayerFliesAndGoes()
+    {
+        gm.transform.position = new Vector3(100, 0, 0);
+        GameObject mine = Go("mine");
+        Host.Add<Rigidbody>(mine, r => r.useGravity = false);
+        Host.Add<b52mine>(mine);
+        Host.Frame();
+        Assert.Equal(1, mine.transform.forward.x, 4);
+        Assert.Equal(100, mine.rigidbody.velocity.x, 3);
+        Host.Run(10);
+        Assert.False(mine);
+    }
+}
