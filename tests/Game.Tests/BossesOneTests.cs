@@ -270,3 +270,110 @@ public class BossesOneB52Tests : BossesOneScene
         Assert.False(mine);
     }
 }
+
+public class BossesOneCyclopsTests : BossesOneScene
+{
+    GameObject cyc, glo;
+
+    public BossesOneCyclopsTests()
+    {
+        cyc = Go("cyclops");
+        glo = With<ParticleSystem>("glow");
+    }
+
+    hitcyclops Zone() { return Zone<hitcyclops>(cyc, "hitlimit", 2, "bosshitlimit", 2, "gemlimit", 1, "glo", glo.GetComponent<ParticleSystem>()); }
+
+    [Fact]
+    public void CyclopsFallsAtItsHitLimitAndEndsTheLevel()
+    {
+        hitcyclops z1 = Zone(), z2 = Zone();
+        Begin(1);
+        Hit(z1);
+        Assert.Equal(0.66f, Hud());
+        Assert.True(glo.GetComponent<ParticleSystem>().playing);
+        Host.Run(1);
+        Assert.False(glo.GetComponent<ParticleSystem>().playing);
+        Assert.Equal(1, spmaster.bosshits);
+        Hit(z2);
+        Assert.False(cyc);
+        Assert.Equal(1, spmaster.bosskills);
+        Assert.Equal(1, spmaster.enemykill);
+        Assert.Equal("message2", Msg());
+        Host.Run(6.1f);
+        Assert.Equal(new[] { "score" }, Host.levelsLoaded);
+    }
+
+    [Fact]
+    public void CyclopsWithoutGemsAsksForMore()
+    {
+        hitcyclops z1 = Zone(), z2 = Zone();
+        Begin(0);
+        Hit(z1);
+        Hit(z2);
+        Assert.Equal("message2", Msg());
+        Assert.Contains("boss dead get more gems", Host.log);
+        Host.Run(7);
+        Assert.Empty(Host.levelsLoaded);
+    }
+
+    [Fact]
+    public void AttackZonesStartOneAttackAtATimeWhileThePlayerIsIn()
+    {
+        Host.Add<Animation>(cyc);
+        var nav = Host.Add<cyclopsnav2>(cyc);
+        cyc.animation["attackfront"].length = 1;
+        GameObject player = gm.gameObject, f = Go("front"), l = Go("left"), r = Go("right");
+        Host.Add<attackfront>(f, a => a.otherscript = nav);
+        Host.Add<attackleft>(l, a => a.otherscript = nav);
+        Host.Add<attackright>(r, a => a.otherscript = nav);
+        Host.Frame();
+        Host.Trigger(r, "OnTriggerStay", Go("m", "missile"));
+        Assert.Empty(cyc.animation.played);
+        Host.Trigger(f, "OnTriggerEnter", player);
+        Host.Trigger(l, "OnTriggerStay", player);
+        Host.Run(0.5f);
+        Host.Trigger(r, "OnTriggerStay", player);
+        Assert.Equal(new[] { "attackfront" }, cyc.animation.played);
+        Host.Run(0.52f);
+        Host.Trigger(l, "OnTriggerStay", player);
+        Assert.Equal("attackleft", cyc.animation.clip);
+    }
+
+    [Fact]
+    public void LaserSweepsTogglesWithItsSoundAndReachesWhatItHits()
+    {
+        GameObject laser = With<AudioSource>("laser"), wall = With<Collider>("wall");
+        wall.transform.position = new Vector3(0, 0, 100);
+        wall.transform.localScale = new Vector3(1000, 1000, 10);
+        Host.Add<cyclaserline2>(laser, l => l.offset = 0.1f);
+        Host.Run(0.04f);
+        Assert.InRange(laser.transform.localScale.z, 8.0f, 8.3f);
+        Host.Run(1.96f);
+        Assert.Equal(40, laser.transform.localEulerAngles.x, 3);
+        Host.Run(1.04f);
+        Assert.False(laser.audio.playing);
+        Assert.Equal(Vector3.zero, laser.transform.localScale);
+        wall.tag = "stay";
+        Host.Run(3);
+        Assert.Equal(1, laser.audio.plays);
+        Assert.Equal(new Vector3(0.00469f, 0.0892f, 1), laser.transform.localScale);
+        Host.Run(1.96f);
+        Assert.Equal(350, laser.transform.localEulerAngles.x, 3);
+    }
+
+    [Fact]
+    public void ExplosionBurstsSpawnsTheSecondAndStops()
+    {
+        GameObject x = With<ParticleSystem>("x"), fire = With<ParticleSystem>("fire"), second = Go("second");
+        Host.Add<cycexplosion>(cyc, e => { e.xplo = x.GetComponent<ParticleSystem>(); e.fire = fire.GetComponent<ParticleSystem>(); e.xplo2 = second; });
+        Host.Frame();
+        Host.Send(cyc, "cycparts");
+        Assert.True(x.GetComponent<ParticleSystem>().playing && fire.GetComponent<ParticleSystem>().playing);
+        Host.Run(0.34f);
+        Assert.NotNull(GameObject.Find("second(Clone)"));
+        Assert.True(x.GetComponent<ParticleSystem>().playing);
+        Host.Run(0.34f);
+        Assert.False(x.GetComponent<ParticleSystem>().playing);
+        Assert.True(fire.GetComponent<ParticleSystem>().playing);
+    }
+}
