@@ -111,9 +111,9 @@ public class hitdragon : MonoBehaviour
                 yield return null;
                 yield return null;
                 yield return null;
-                // The boss counts as killed only when bosshits, shared by all whichdragon 1 parts,
-                // reaches bosshitlimit.
-                if (!(spmaster.bosshits < bosshitlimit))
+                // The boss counts as killed only when its dragon's count (bosshits for whichdragon 1
+                // parts, boss2hits for whichdragon 2), shared by all its parts, reaches bosshitlimit.
+                if (!((whichdragon == 2 ? spmaster.boss2hits : spmaster.bosshits) < bosshitlimit))
                 {
                     // Either dragon raises bosskills to 2 once any boss is already down, and to 1
                     // when none is. The order matters: if the ==0 test came first, a first kill

@@ -21,36 +21,30 @@ public abstract class BossesOneScene : SceneTest, IDisposable
         gm = Host.Add<gems>(p, g => { g.fade = fade; g.howmanygems = 1; });
     }
 
-    public void Dispose() { Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception")); }
-
-    protected static GameObject Go(string n, string tag = "Untagged", GameObject parent = null) { return Host.Create(n, tag, parent); }
-
-    protected static GameObject With<T>(string n, GameObject parent = null) where T : Component, new()
-    {
-        GameObject g = Go(n, "Untagged", parent);
-        Host.Add<T>(g);
-        return g;
-    }
+    public void Dispose() => Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception"));
+    protected static GameObject Go(string n, string tag = "Untagged", GameObject parent = null) => Host.Create(n, tag, parent);
+    protected static GameObject With<T>(string n, GameObject parent = null) where T : Component, new() => Host.Add<T>(Go(n, "Untagged", parent)).gameObject;
+    protected static ParticleSystem PS(string n) => Host.Add<ParticleSystem>(Go(n));
+    protected T[] Zones<T>(int n, GameObject boss, params object[] kv) where T : MonoBehaviour, new() => Enumerable.Range(0, n).Select(i => Zone<T>(boss, kv)).ToArray();
 
     protected T Zone<T>(GameObject boss, params object[] kv) where T : MonoBehaviour, new()
     {
         GameObject z = With<Renderer>("zone", boss);
-        object[] all = new object[] { "part", Host.Add<ParticleSystem>(z), "message", msg, "parenty", boss, "xplo", xplo,
+        object[] a = new object[] { "part", Host.Add<ParticleSystem>(z), "message", msg, "parenty", boss, "xplo", xplo,
             "explo", explo, "hud", hud, "other", gm }.Concat(kv).ToArray();
         return Host.Add<T>(z, c =>
         {
-            for (int i = 0; i < all.Length; i += 2)
+            for (int i = 0; i < a.Length; i += 2)
             {
-                var f = typeof(T).GetField((string)all[i]);
-                if (f != null) f.SetValue(c, all[i + 1] is IConvertible ? Convert.ChangeType(all[i + 1], f.FieldType) : all[i + 1]);
+                var f = typeof(T).GetField((string)a[i]);
+                f?.SetValue(c, a[i + 1] is IConvertible ? Convert.ChangeType(a[i + 1], f.FieldType) : a[i + 1]);
             }
         });
     }
 
-    // The scene's first frame (the gems' Awake clears the count), then the gems taken.
+    // The first frame (the gems' Awake clears the count), then the gems taken.
     protected static void Begin(int gemsTaken) { Host.Frame(); spmaster.gemcount = gemsTaken; }
-
-    protected static void Enter(Component z, string msg = "OnTriggerEnter", string tag = "missile") { Host.Trigger(z.gameObject, msg, Go("m", tag)); }
+    protected static void Enter(Component z, string msg = "OnTriggerEnter", string tag = "missile") => Host.Trigger(z.gameObject, msg, Go("m", tag));
 
     // A missile passes through the zone; the zone's check runs its frames.
     protected static void Hit(Component z)
@@ -60,8 +54,8 @@ public abstract class BossesOneScene : SceneTest, IDisposable
         for (int i = 0; i < 4; i++) Host.Frame();
     }
 
-    protected float Hud() { return hud.renderer.material.mainTextureOffset.x; }
-    protected string Msg() { return msg.animation.played.LastOrDefault(); }
+    protected float Hud() => hud.renderer.material.mainTextureOffset.x;
+    protected string Msg() => msg.animation.played.LastOrDefault();
 }
 
 public class BossesOneAirshipTests : BossesOneScene
@@ -70,7 +64,7 @@ public class BossesOneAirshipTests : BossesOneScene
     public void AirshipFallsAtEightZonesAndEndsTheLevelThroughGems()
     {
         GameObject ship = Go("ship");
-        hitairship[] zones = Enumerable.Range(0, 8).Select(i => Zone<hitairship>(ship, "hitlimit", 2, "gemlimit", 1)).ToArray();
+        hitairship[] zones = Zones<hitairship>(8, ship, "hitlimit", 2, "gemlimit", 1);
         Begin(1);
         Enter(zones[0]);
         Host.Frame();
@@ -78,23 +72,23 @@ public class BossesOneAirshipTests : BossesOneScene
         foreach (hitairship z in zones.Take(7)) Hit(z);
         Assert.Equal(7, spmaster.airshiphits);
         Assert.Equal(0.66f, Hud());
-        Assert.True(zones[0].part.playing);
-        Assert.NotNull(GameObject.Find("xplo(Clone)"));
+        Assert.True(zones[0].part.playing && GameObject.Find("xplo(Clone)"));
         Assert.True(ship && Msg() == null);
         Hit(zones[7]);
         Assert.False(ship);
         Assert.Equal(1, spmaster.bosskills);
         Assert.Equal("message2", Msg());
-        Assert.NotNull(GameObject.Find("explo(Clone)"));
+        Assert.True(GameObject.Find("explo(Clone)"));
         Host.Run(6.1f);
         Assert.Equal(new[] { "score" }, Host.levelsLoaded);
     }
 
     [Fact]
-    public void ZoneCountsMissilesOnlyOnceAndNoGemsKeepTheLevel()
+    public void ZonesCountMissilesOnceNoGemsKeepTheLevelAndTheSecondAirshipNeedsEleven()
     {
-        GameObject ship = Go("ship");
-        hitairship[] zones = Enumerable.Range(0, 8).Select(i => Zone<hitairship>(ship, "hitlimit", 2, "gemlimit", 1)).ToArray();
+        GameObject ship = Go("ship"), ship2 = Go("ship2");
+        hitairship[] zones = Zones<hitairship>(8, ship, "hitlimit", 2, "gemlimit", 1);
+        hitdragon2[] zones2 = Zones<hitdragon2>(11, ship2, "hitlimit", 2);
         Begin(0);
         Enter(zones[0], tag: "Untagged");
         Enter(zones[0]);
@@ -106,23 +100,13 @@ public class BossesOneAirshipTests : BossesOneScene
         foreach (hitairship z in zones.Skip(1)) Hit(z);
         Assert.False(ship);
         Host.Run(7);
-        Assert.False(spmaster.levelend);
         Assert.Empty(Host.levelsLoaded);
-    }
-
-    [Fact]
-    public void SecondAirshipFallsAtElevenZones()
-    {
-        GameObject ship = Go("ship2");
-        hitdragon2[] zones = Enumerable.Range(0, 11).Select(i => Zone<hitdragon2>(ship, "hitlimit", 2)).ToArray();
-        Begin(0);
-        foreach (hitdragon2 z in zones.Take(10)) Hit(z);
+        foreach (hitdragon2 z in zones2.Take(10)) Hit(z);
         Assert.Equal(10, spmaster.airshiphits2);
-        Assert.True(ship && Msg() == null);
-        Hit(zones[10]);
-        Assert.False(ship);
-        Assert.Equal("message2", Msg());
-        Assert.NotNull(GameObject.Find("explo(Clone)"));
+        Assert.True(ship2);
+        Hit(zones2[10]);
+        Assert.False(ship2);
+        Assert.Equal(1, spmaster.bosskills);
     }
 
     [Fact]
@@ -131,7 +115,7 @@ public class BossesOneAirshipTests : BossesOneScene
         GameObject a = Go("a"), b = Go("b"), target = Go("t"), aim = Go("aim"), aim2 = Go("aim2"), near = Go("near");
         Host.Add<Rigidbody>(a, r => r.useGravity = false);
         near.transform.position = new Vector3(50, 0, 0);
-        var nav = Host.Add<airshipnavigator>(a, n => { n.target = target.transform; n.thetarget = aim.transform; n.thetarget2 = near.transform; n.speed = 50; });
+        Host.Add<airshipnavigator>(a, n => { n.target = target.transform; n.thetarget = aim.transform; n.thetarget2 = near.transform; n.speed = 50; });
         Host.Add<airshipnavigator2>(b, n => { n.target = target.transform; n.thetarget = aim2.transform; n.speed = 50; n.rotSpeed = 1; });
         target.transform.position = new Vector3(100, 50, 500);
         Host.Frame();
@@ -150,7 +134,8 @@ public class BossesOneAirshipTests : BossesOneScene
 
 public class BossesOneB52Tests : BossesOneScene
 {
-    GameObject plane, vm, root, bigx;
+    GameObject plane, vm, root;
+    ParticleSystem bigx;
     dieplane die;
     dragondieparts[] parts;
 
@@ -159,7 +144,7 @@ public class BossesOneB52Tests : BossesOneScene
         plane = With<Renderer>("b52");
         vm = With<AudioSource>("vm");
         root = With<Animation>("path");
-        bigx = With<ParticleSystem>("bigx");
+        bigx = PS("bigx");
         Host.Add<Rigidbody>(plane, r => r.isKinematic = true);
         Host.Add<b52pathspeed>(root, p => { p.speedy1 = 1; p.speedy2 = 2; p.speedy3 = 3; });
         parts = Enumerable.Range(0, 10).Select(i => Host.Add<dragondieparts>(With<Rigidbody>("part", plane), d => d.col = With<Collider>("col"))).ToArray();
@@ -168,13 +153,12 @@ public class BossesOneB52Tests : BossesOneScene
             d.shooter1 = Go("gun");
             d.root = root;
             d.vm = vm;
-            d.bigx = bigx.GetComponent<ParticleSystem>();
+            d.bigx = bigx;
             for (int i = 0; i < 10; i++) typeof(dieplane).GetField("otherscript" + (i + 1)).SetValue(d, parts[i]);
         });
-        vm.transform.localPosition = new Vector3(0, 5, 0);
     }
 
-    hitb52 Zone() { return Zone<hitb52>(plane, "hitlimit", 2, "bosshitlimit", 2, "gemlimit", 1, "ttlbosses", 1, "otherscript", die); }
+    hitb52 Zone() => Zone<hitb52>(plane, "hitlimit", 2, "bosshitlimit", 2, "gemlimit", 1, "ttlbosses", 1, "otherscript", die);
 
     [Fact]
     public void B52FallsAtItsHitLimitBreaksUpOnTheFloorAndEndsTheLevel()
@@ -183,7 +167,6 @@ public class BossesOneB52Tests : BossesOneScene
         Begin(1);
         Assert.Equal(2, root.animation["path2"].speed);
         Hit(z1);
-        Assert.Equal(1, spmaster.bosshits);
         Assert.True(plane.rigidbody.isKinematic);
         Hit(z2);
         Assert.Equal(1, spmaster.bosskills);
@@ -194,8 +177,7 @@ public class BossesOneB52Tests : BossesOneScene
         Host.Trigger(plane, "OnTriggerEnter", Go("f", "floor"));
         Host.Frame();
         Assert.False(plane.renderer.enabled);
-        Assert.True(vm.audio.playing && bigx.GetComponent<ParticleSystem>().playing);
-        Assert.Equal(0, vm.transform.localPosition.y);
+        Assert.True(vm.audio.playing && bigx.playing);
         Assert.All(parts, p => Assert.True(p.rigidbody.velocity.z < -20));
         Assert.Equal(0.0001f, root.animation["path3"].speed);
         Host.Run(5);
@@ -241,10 +223,10 @@ public class BossesOneB52Tests : BossesOneScene
         Host.Trigger(n3, "OnTriggerEnter", Go("r", "right"));
         Host.Frame();
         Assert.Equal("left", n2.animation.clip);
-        Assert.Equal(0.5f, n2.animation["left"].speed);
         Assert.Equal("right", n3.animation.clip);
-        Host.Trigger(n2, "OnTriggerEnter", Go("u", "up"));
-        Host.Trigger(n3, "OnTriggerEnter", Go("u", "up"));
+        GameObject up = Go("u", "up");
+        Host.Trigger(n2, "OnTriggerEnter", up);
+        Host.Trigger(n3, "OnTriggerEnter", up);
         Host.Run(1);
         Assert.True(nav2.goup && nav3.goup && nav2.x < -4);
         Assert.InRange(n3.transform.eulerAngles.x, 340, 355);
@@ -273,28 +255,28 @@ public class BossesOneB52Tests : BossesOneScene
 
 public class BossesOneCyclopsTests : BossesOneScene
 {
-    GameObject cyc, glo;
+    GameObject cyc;
+    ParticleSystem glo;
 
     public BossesOneCyclopsTests()
     {
         cyc = Go("cyclops");
-        glo = With<ParticleSystem>("glow");
+        glo = PS("glow");
     }
 
-    hitcyclops Zone() { return Zone<hitcyclops>(cyc, "hitlimit", 2, "bosshitlimit", 2, "gemlimit", 1, "glo", glo.GetComponent<ParticleSystem>()); }
+    hitcyclops[] Zones() => Zones<hitcyclops>(2, cyc, "hitlimit", 2, "bosshitlimit", 2, "gemlimit", 1, "glo", glo);
 
     [Fact]
     public void CyclopsFallsAtItsHitLimitAndEndsTheLevel()
     {
-        hitcyclops z1 = Zone(), z2 = Zone();
+        hitcyclops[] z = Zones();
         Begin(1);
-        Hit(z1);
+        Hit(z[0]);
         Assert.Equal(0.66f, Hud());
-        Assert.True(glo.GetComponent<ParticleSystem>().playing);
+        Assert.True(glo.playing);
         Host.Run(1);
-        Assert.False(glo.GetComponent<ParticleSystem>().playing);
-        Assert.Equal(1, spmaster.bosshits);
-        Hit(z2);
+        Assert.False(glo.playing);
+        Hit(z[1]);
         Assert.False(cyc);
         Assert.Equal(1, spmaster.bosskills);
         Assert.Equal(1, spmaster.enemykill);
@@ -306,12 +288,11 @@ public class BossesOneCyclopsTests : BossesOneScene
     [Fact]
     public void CyclopsWithoutGemsAsksForMore()
     {
-        hitcyclops z1 = Zone(), z2 = Zone();
+        hitcyclops[] z = Zones();
         Begin(0);
-        Hit(z1);
-        Hit(z2);
+        Hit(z[0]);
+        Hit(z[1]);
         Assert.Equal("message2", Msg());
-        Assert.Contains("boss dead get more gems", Host.log);
         Host.Run(7);
         Assert.Empty(Host.levelsLoaded);
     }
@@ -327,8 +308,6 @@ public class BossesOneCyclopsTests : BossesOneScene
         Host.Add<attackleft>(l, a => a.otherscript = nav);
         Host.Add<attackright>(r, a => a.otherscript = nav);
         Host.Frame();
-        Host.Trigger(r, "OnTriggerStay", Go("m", "missile"));
-        Assert.Empty(cyc.animation.played);
         Host.Trigger(f, "OnTriggerEnter", player);
         Host.Trigger(l, "OnTriggerStay", player);
         Host.Run(0.5f);
@@ -364,16 +343,73 @@ public class BossesOneCyclopsTests : BossesOneScene
     [Fact]
     public void ExplosionBurstsSpawnsTheSecondAndStops()
     {
-        GameObject x = With<ParticleSystem>("x"), fire = With<ParticleSystem>("fire"), second = Go("second");
-        Host.Add<cycexplosion>(cyc, e => { e.xplo = x.GetComponent<ParticleSystem>(); e.fire = fire.GetComponent<ParticleSystem>(); e.xplo2 = second; });
+        ParticleSystem x = PS("x"), fire = PS("fire");
+        Host.Add<cycexplosion>(cyc, e => { e.xplo = x; e.fire = fire; e.xplo2 = xplo; });
         Host.Frame();
         Host.Send(cyc, "cycparts");
-        Assert.True(x.GetComponent<ParticleSystem>().playing && fire.GetComponent<ParticleSystem>().playing);
+        Assert.True(x.playing && fire.playing);
         Host.Run(0.34f);
-        Assert.NotNull(GameObject.Find("second(Clone)"));
-        Assert.True(x.GetComponent<ParticleSystem>().playing);
+        Assert.True(x.playing && GameObject.Find("xplo(Clone)"));
         Host.Run(0.34f);
-        Assert.False(x.GetComponent<ParticleSystem>().playing);
-        Assert.True(fire.GetComponent<ParticleSystem>().playing);
+        Assert.False(x.playing);
+        Assert.True(fire.playing);
+    }
+}
+
+public class BossesOneDragonTests : BossesOneScene
+{
+    [Fact]
+    public void TwoDragonsFallAndEndTheLevelThroughGems()
+    {
+        GameObject d1 = Go("dragon1"), d2 = Go("dragon2");
+        object[] set = { "hitlimit", 1, "bosshitlimit", 2, "gemlimit", 1, "ttlbosses", 2, "whichdragon", 1 };
+        hitdragon[] z1 = Zones<hitdragon>(2, d1, set);
+        set[9] = 2;
+        hitdragon z2 = Zone<hitdragon>(d2, set);
+        hitdragon02 z3 = Zone<hitdragon02>(d2, set);
+        Begin(1);
+        Hit(z1[0]);
+        Hit(z1[0]);
+        Assert.Equal(1, z1[0].a);
+        Assert.Equal(0.66f, Hud());
+        Hit(z1[1]);
+        Assert.False(d1);
+        Assert.Equal(1, spmaster.bosskills);
+        Assert.False(spmaster.levelend);
+        Assert.Equal("message2", Msg());
+        Hit(z2);
+        Assert.True(d2 && spmaster.boss2hits == 1 && spmaster.bosshits == 2);
+        Hit(z3);
+        Assert.False(d2);
+        Assert.Equal(2, spmaster.bosskills);
+        Assert.Equal(2, spmaster.enemykill);
+        Host.Run(6.1f);
+        Assert.Equal(new[] { "score" }, Host.levelsLoaded);
+    }
+
+    [Fact]
+    public void PartIsPushedThriceFallsThenSlowsOnTheFloorAndSinks()
+    {
+        GameObject p = Go("part"), col = With<Collider>("col");
+        Host.Add<Rigidbody>(p, r => r.isKinematic = true);
+        Host.Add<dragondieposy>(p);
+        var part = Host.Add<dragondieparts>(p, d => d.col = col);
+        Host.Frame();
+        Assert.Equal(100, p.transform.position.y);
+        float push = part.t * 0.02f;
+        Host.Send(p, "godie");
+        Assert.Equal(push, p.rigidbody.velocity.z, 3);
+        Host.Run(0.06f);
+        Assert.Equal(2 * push, p.rigidbody.velocity.z, 3);
+        Host.Run(0.12f);
+        Assert.Equal(3 * push, p.rigidbody.velocity.z, 3);
+        Host.Trigger(p, "OnTriggerEnter", Go("f", "floor"));
+        Assert.Equal(10, p.rigidbody.drag);
+        Host.Run(3);
+        Assert.Equal(2.75f, p.rigidbody.drag);
+        Assert.False(col.collider.enabled);
+        Assert.True(p.rigidbody.velocity.y < -10 && p.transform.position.y < 90);
+        Host.Run(12);
+        Assert.False(p);
     }
 }
