@@ -44,7 +44,7 @@ public abstract class BossesOneScene : SceneTest, IDisposable
 
     // The first frame (the gems' Awake clears the count), then the gems taken.
     protected static void Begin(int gemsTaken) { Host.Frame(); spmaster.gemcount = gemsTaken; }
-    protected static void Enter(Component z, string msg = "OnTriggerEnter", string tag = "missile") => Host.Trigger(z.gameObject, msg, Go("m", tag));
+    protected static void Enter(Component z, string call = "OnTriggerEnter", string tag = "missile") => Host.Trigger(z.gameObject, call, Go("m", tag));
 
     // A missile passes through the zone; the zone's check runs its frames.
     protected static void Hit(Component z)
