@@ -22,7 +22,7 @@ public virtual void  Start (){
 	limitx = (int)(Screen.width * 0.4f);
 	limity = (int)(Screen.height * 0.65f);
 
-	joycenter = other.transform.position.x;
+	joycenter = other.transform.localPosition.x;
 	joyy = other.transform.localPosition.y;
 	// With the joystick off, its visuals, the fire control and this object are removed.
 	if (!( spmaster.dpad )) {
