@@ -133,25 +133,24 @@ public class PlayerTests : SceneTest
         Assert.Equal(6, Count("missile(Clone)"));
     }
 
-    GameObject PowerUp<T>(int gems) where T : MonoBehaviour, new()
+    static void Set(object o, string f, object v) { o.GetType().GetField(f)?.SetValue(o, v); }
+
+    GameObject PowerUp<T>(int gems, spdamage dam = null) where T : MonoBehaviour, new()
     {
-        GameObject go = Host.Create(typeof(T).Name);
+        GameObject go = Host.Create(typeof(T).Name), aa = Host.Create("aa");
         Host.Add<Renderer>(go);
         Host.Add<Collider>(go);
         Host.Add<AudioSource>(go);
-        GameObject aa = Host.Create("aa");
         Host.Add<AudioSource>(aa);
-        Host.Add<T>(go, c => typeof(T).GetField("aa").SetValue(c, aa));
-        if (gems > 0) typeof(T).GetField("ableongemcount").SetValue(go.GetComponent<T>(), gems);
+        Host.Add<T>(go, c => { Set(c, "aa", aa); Set(c, "ableongemcount", gems); Set(c, "dammy", dam); });
         return go;
     }
 
     [Fact]
     public void PowerUpsAppearAtTheirGemCountAndActOnPickup()
     {
-        GameObject[] pus = { PowerUp<pucluster>(2), PowerUp<puclusterventosus>(2), PowerUp<purate>(2), PowerUp<purateventosus>(2), PowerUp<purepair>(2) };
         spdamage dam = Plane();
-        pus[4].GetComponent<purepair>().dammy = dam;
+        GameObject[] pus = { PowerUp<pucluster>(2), PowerUp<puclusterventosus>(2), PowerUp<purate>(2), PowerUp<purateventosus>(2), PowerUp<purepair>(2, dam) };
         Host.Run(1);
         spmaster.gemcount = 1;
         Host.Run(1);
@@ -258,20 +257,21 @@ public class PlayerTests : SceneTest
     public void LasersLevel14MissilesAndRepairsMoveTheBar()
     {
         spdamage d = Plane();
+        GameObject[] packs = { PowerUp<purepair>(0, d), PowerUp<purepair>(0, d), PowerUp<purepair>(0, d) };
         Host.Frame();
         GameObject laser = Host.Create("laser", "laser");
         for (int i = 0; i < 50; i++) { Host.Trigger(d.gameObject, "OnTriggerStay", laser); Host.Frame(); }
         Assert.Equal(-0.089f, d.dam.localScale.x, 4);
         Host.Trigger(d.gameObject, "OnTriggerEnter", laser);
-        d.repair();
+        Hit(packs[0], "SpaceCraft");
         Assert.Equal(-0.369f, d.dam.localScale.x, 4);
-        d.repair();
+        Hit(packs[1], "SpaceCraft");
         Assert.Equal(-0.589f, d.dam.localScale.x, 4);
         spmaster.level = 14;
         d.dam.localScale = new Vector3(-0.1f, 1, 1);
         Hit(d.gameObject, "enemymissile");
         Assert.Equal(-0.08f, d.dam.localScale.x, 4);
-        d.repair();
+        Hit(packs[2], "SpaceCraft");
         Assert.Equal(-0.589f, d.dam.localScale.x, 4);
         Hit(d.gameObject, "mine");
         Assert.True(spmaster.planeisdestroyed);
@@ -380,10 +380,15 @@ public class PlayerTests : SceneTest
         Host.Trigger(g.gameObject, "OnTriggerEnter", extra);
         Host.Frame();
         Assert.True(extra != null && spmaster.gemcount == 1 && !spmaster.levelend);
-        spmaster.bosskills = 1;
-        g.nextleveldelay();
-        Host.Run(2.9f);
-        Assert.False(spmaster.levelend);
+        GameObject boss = Host.Create("boss");
+        Host.Add<Light>(boss);
+        Host.Add<Renderer>(boss);
+        Host.Add<Animation>(boss);
+        Host.Add<robokill>(boss, r => { r.lt = r.hud = r.robotop = r.robobottom = r.message = boss; r.fire = r.death = Host.Create("fx"); r.part = Host.Add<ParticleSystem>(boss); r.gemlimit = r.ttlbosses = 1; r.other = g; });
+        Host.Frame();
+        Hit(boss, "missile");
+        Host.Run(3.9f);
+        Assert.False(fade.animation.playing);
         Host.Run(3.2f);
         Assert.Equal(new[] { "krakendefeated" }, Host.levelsLoaded);
     }
