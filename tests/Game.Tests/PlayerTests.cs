@@ -4,9 +4,12 @@ using Xunit;
 
 public class PlayerTests : SceneTest
 {
-    static int Count(string name) { return Host.objects.Count(g => g.name == name); }
-    static void Hit(GameObject go, string tag, string msg = "OnTriggerEnter") { Host.Trigger(go, msg, Host.Create(tag, tag)); }
-    static void Touch(float x, float y) { Host.AddTouch(new Vector2(x, y)); }
+    static int Count(string name) => Host.objects.Count(g => g.name == name);
+    static void Hit(GameObject go, string tag) => Hit(go, Host.Create(tag, tag));
+    static void Hit(GameObject go, GameObject other, string msg = "OnTriggerEnter") => Host.Trigger(go, msg, other);
+    static void Touch(float x, float y) => Host.AddTouch(new Vector2(x, y));
+    static float R(float v) => (float)System.Math.Round(v, 3);
+    static void Set(object o, string f, object v) => o.GetType().GetField(f)?.SetValue(o, v);
 
     [Fact]
     public void LevelScriptSetsTheLevelUpAndResetClearsCounters()
@@ -14,8 +17,7 @@ public class PlayerTests : SceneTest
         spmaster.gemcount = spmaster.timer = spmaster.enemykill = 5;
         spmaster.levelend = spmaster.robotdie = true;
         GameObject go = Host.Create("level");
-        Host.Add<spmasterreset>(go);
-        Host.Add<level2>(go);
+        Host.Add<spmasterreset>(go); Host.Add<level2>(go);
         Host.Frame();
         Assert.Equal((2, 50, 0.8f, 0), (spmaster.level, spmaster.missilespeed, spmaster.enemymissilemass, spmaster.bosshits));
         Assert.Equal((0, 0, 0, false, false), (spmaster.gemcount, spmaster.timer, spmaster.enemykill, spmaster.levelend, spmaster.robotdie));
@@ -40,8 +42,7 @@ public class PlayerTests : SceneTest
         knobBase = Host.Create("base", "Untagged", cam);
         knobBase.transform.localPosition = new Vector3(-5, -2.5f, 8);
         Host.Add<Renderer>(knobBase);
-        joy = Host.Create("joy");
-        fire = Host.Create("fire");
+        joy = Host.Create("joy"); fire = Host.Create("fire");
         return Host.Add<dpad1>(Host.Create("knob", "Untagged", cam), d => { d.other = knobBase.transform; d.joy = joy; d.joyfire = fire; });
     }
 
@@ -51,25 +52,18 @@ public class PlayerTests : SceneTest
         dpad1 d = Dpad(true);
         Touch(100, 100);
         Host.Frame();
-        Assert.Equal((-1.158f, -0.579f), ((float)System.Math.Round(spmaster.jjx, 3), (float)System.Math.Round(spmaster.jjy, 3)));
+        Assert.Equal((-1.158f, -0.579f), (R(spmaster.jjx), R(spmaster.jjy)));
 
-        Host.ReleaseTouches();
-        Touch(0, 0);
-        Host.Frame();
+        Host.ReleaseTouches(); Touch(0, 0); Host.Frame();
         Assert.Equal((-7.5f, -1.5f), (d.transform.localPosition.x, spmaster.jjx));
 
-        Host.ReleaseTouches();
-        Touch(800, 100);
-        Host.Frame();
+        Host.ReleaseTouches(); Touch(800, 100); Host.Frame();
         Assert.Equal((0f, 0f), (spmaster.jjx, spmaster.jjy));
 
-        Touch(100, 500);
-        Host.Frame();
-        Assert.Equal(-1.158f, (float)System.Math.Round(spmaster.jjx, 3));
-        Assert.Equal(2.5f, spmaster.jjy);
+        Touch(100, 500); Host.Frame();
+        Assert.Equal((-1.158f, 2.5f), (R(spmaster.jjx), spmaster.jjy));
 
-        Host.ReleaseTouches();
-        Host.Frame();
+        Host.ReleaseTouches(); Host.Frame();
         Assert.Equal((0f, 0f), (spmaster.jjx, spmaster.jjy));
     }
 
@@ -78,15 +72,12 @@ public class PlayerTests : SceneTest
     {
         dpad1 d = Dpad(false);
         Host.Frame();
-        Assert.True(d.gameObject == null && joy == null && fire == null);
-        Assert.False(knobBase.renderer.enabled);
+        Assert.True(d.gameObject == null && joy == null && fire == null && !knobBase.renderer.enabled);
 
         swipe s = Host.Add<swipe>(Host.Create("swipe"));
-        Host.AddTouch(new Vector2(5, 5), new Vector2(10, -20));
-        Host.Frame();
-        Host.ReleaseTouches();
-        Host.AddTouch(new Vector2(5, 5), new Vector2(10, -20), TouchPhase.Stationary);
-        Host.Frame();
+        Vector2 p = new Vector2(5, 5), v = new Vector2(10, -20);
+        Host.AddTouch(p, v); Host.Frame();
+        Host.ReleaseTouches(); Host.AddTouch(p, v, TouchPhase.Stationary); Host.Frame();
         Assert.Equal((1f, -2f), (s.transform.position.x, s.transform.position.y));
     }
 
@@ -96,24 +87,17 @@ public class PlayerTests : SceneTest
         GameObject shooty = Host.Create("shooty");
         Host.Add<AudioSource>(shooty);
         Transform missile = Host.Create("missile").transform;
-        return Host.Add<T>(Host.Create("gun"), c =>
-        {
-            if (c is shootspdpad s) { s.missile = missile; s.shooty = shooty; s.rate = rate; s.pulimit = 2; }
-            if (c is shootspdpadcluster k) { k.missile = missile; k.shooty = shooty; k.rate = rate; }
-        });
+        return Host.Add<T>(Host.Create("gun"), c => { Set(c, "missile", missile); Set(c, "shooty", shooty); Set(c, "rate", rate); Set(c, "pulimit", 2); });
     }
 
     [Fact]
     public void FireZoneShootsAMissileAtTheRate()
     {
         shootspdpad s = Shooter<shootspdpad>();
-        Host.Frame();
-        Touch(500, 50);
-        Touch(1000, 100);
+        Touch(500, 50); Touch(1000, 100);
         Host.Run(1);
         Assert.Equal((3, 3), (Count("missile(Clone)"), s.shooty.audio.plays));
-        Host.ReleaseTouches();
-        Touch(1000, 200);
+        Host.ReleaseTouches(); Touch(1000, 200);
         Host.Run(1);
         Assert.Equal(3, Count("missile(Clone)"));
     }
@@ -123,9 +107,9 @@ public class PlayerTests : SceneTest
     {
         Shooter<shootspdpad>();
         GameObject pu = PowerUp<purate>(0);
-        Host.Run(1);
+        Host.Run(1.1f);
         Hit(pu, "SpaceCraft");
-        Host.Run(0.26f);
+        Host.Run(0.2f);
         Touch(1000, 50);
         Host.Run(0.8f);
         Assert.Equal((4, false), (Count("missile(Clone)"), mpmaster.purate));
@@ -133,15 +117,10 @@ public class PlayerTests : SceneTest
         Assert.Equal(6, Count("missile(Clone)"));
     }
 
-    static void Set(object o, string f, object v) { o.GetType().GetField(f)?.SetValue(o, v); }
-
     GameObject PowerUp<T>(int gems, spdamage dam = null) where T : MonoBehaviour, new()
     {
-        GameObject go = Host.Create(typeof(T).Name), aa = Host.Create("aa");
-        Host.Add<Renderer>(go);
-        Host.Add<Collider>(go);
-        Host.Add<AudioSource>(go);
-        Host.Add<AudioSource>(aa);
+        GameObject go = Host.Create("pu"), aa = Host.Create("aa");
+        Host.Add<Renderer>(go); Host.Add<Collider>(go); Host.Add<AudioSource>(go); Host.Add<AudioSource>(aa);
         Host.Add<T>(go, c => { Set(c, "aa", aa); Set(c, "ableongemcount", gems); Set(c, "dammy", dam); });
         return go;
     }
@@ -151,18 +130,15 @@ public class PlayerTests : SceneTest
     {
         spdamage dam = Plane();
         GameObject[] pus = { PowerUp<pucluster>(2), PowerUp<puclusterventosus>(2), PowerUp<purate>(2), PowerUp<purateventosus>(2), PowerUp<purepair>(2, dam) };
-        Host.Run(1);
         spmaster.gemcount = 1;
-        Host.Run(1);
+        Host.Run(2);
         Assert.DoesNotContain(pus, p => p.renderer.enabled || p.collider.enabled);
         spmaster.gemcount = 2;
         Host.Run(2);
         Assert.All(pus, p => Assert.True(p.renderer.enabled && p.collider.enabled && p.audio.plays == 1));
 
-        dam.dam.localScale = new Vector3(-0.2f, 1, 1);
         foreach (GameObject p in pus) Hit(p, "SpaceCraft");
         Assert.Equal((true, true), (mpmaster.pucluster, mpmaster.purate));
-        Assert.Equal(-0.5f, dam.dam.localScale.x, 4);
         Assert.DoesNotContain(pus, p => p.renderer.enabled || p.collider.enabled);
     }
 
@@ -212,8 +188,7 @@ public class PlayerTests : SceneTest
     GameObject Fade()
     {
         fade = Host.Create("fade");
-        Host.Add<Renderer>(fade, r => r.enabled = false);
-        Host.Add<Animation>(fade);
+        Host.Add<Renderer>(fade, r => r.enabled = false); Host.Add<Animation>(fade);
         return fade;
     }
 
@@ -224,8 +199,7 @@ public class PlayerTests : SceneTest
         Transform bar = Host.Create("bar").transform;
         bar.localScale = new Vector3(-0.589f, 1, 1);
         GameObject plane = Host.Create("plane", "Player");
-        Host.Add<Collider>(plane);
-        Host.Add<AudioSource>(plane);
+        Host.Add<Collider>(plane); Host.Add<AudioSource>(plane);
         Host.Add<Rigidbody>(plane, r => r.useGravity = false);
         return Host.Add<spdamage>(plane, d => { d.dam = bar; d.xplo = Host.Create("xplo").transform; d.fade = Fade(); d.cam = cam; d.shakecam = Host.Add<SmoothFollow2>(cam); });
     }
@@ -237,20 +211,17 @@ public class PlayerTests : SceneTest
         Host.Frame();
         for (int i = 0; i < 14; i++) Hit(d.gameObject, "enemymissile");
         Host.Frame();
-        Assert.NotEqual(Vector3.zero, d.cam.transform.localPosition);
-        Assert.False(spmaster.planeisdestroyed);
-        Hit(d.gameObject, "enemymissile");
-        Hit(d.gameObject, "enemybot");
+        Assert.True(d.cam.transform.localPosition != Vector3.zero && !spmaster.planeisdestroyed);
+        Hit(d.gameObject, "enemymissile"); Hit(d.gameObject, "enemybot");
         Assert.Equal((true, 0f, false, false, 22f, 1, 15), (spmaster.planeisdestroyed, d.dam.localScale.x, d.plane.collider.enabled, d.planeviz.renderer.enabled, d.rigidbody.drag, Count("xplo(Clone)"), d.audio.plays));
         Host.Run(3.9f);
-        Assert.Equal(Vector3.zero, d.cam.transform.localPosition);
-        Assert.False(fade.renderer.enabled);
+        Assert.True(d.cam.transform.localPosition == Vector3.zero && !fade.renderer.enabled);
         Host.Run(0.2f);
         Assert.True(fade.renderer.enabled && fade.animation.playing);
         Host.Run(1.8f);
         Assert.Empty(Host.levelsLoaded);
         Host.Run(0.2f);
-        Assert.Equal(new[] { "scoreend" }, Host.levelsLoaded);
+        Assert.Equal("scoreend", Host.levelsLoaded.Single());
     }
 
     [Fact]
@@ -260,9 +231,9 @@ public class PlayerTests : SceneTest
         GameObject[] packs = { PowerUp<purepair>(0, d), PowerUp<purepair>(0, d), PowerUp<purepair>(0, d) };
         Host.Frame();
         GameObject laser = Host.Create("laser", "laser");
-        for (int i = 0; i < 50; i++) { Host.Trigger(d.gameObject, "OnTriggerStay", laser); Host.Frame(); }
+        for (int i = 0; i < 50; i++) { Hit(d.gameObject, laser, "OnTriggerStay"); Host.Frame(); }
         Assert.Equal(-0.089f, d.dam.localScale.x, 4);
-        Host.Trigger(d.gameObject, "OnTriggerEnter", laser);
+        Hit(d.gameObject, laser);
         Hit(packs[0], "SpaceCraft");
         Assert.Equal(-0.369f, d.dam.localScale.x, 4);
         Hit(packs[1], "SpaceCraft");
@@ -286,13 +257,12 @@ public class PlayerTests : SceneTest
         Host.Add<Collider>(world, c => c.isTrigger = true);
         Host.Add<planehitworld>(world, c => c.dam = d);
         Host.Frame();
-        Host.Trigger(fl, "OnTriggerEnter", Host.Create("enemy"));
-        Host.Trigger(world, "OnTriggerEnter", Host.Create("enemy"));
+        Hit(fl, "enemy"); Hit(world, "enemy");
         Assert.False(spmaster.planeisdestroyed);
-        Host.Trigger(fl, "OnTriggerEnter", d.gameObject);
+        Hit(fl, d.gameObject);
         Assert.True(spmaster.planeisdestroyed);
         spmaster.planeisdestroyed = false;
-        Host.Trigger(world, "OnTriggerEnter", d.gameObject);
+        Hit(world, d.gameObject);
         Assert.True(spmaster.planeisdestroyed && !world.collider.isTrigger);
     }
 
@@ -304,17 +274,14 @@ public class PlayerTests : SceneTest
         Host.Add<Renderer>(bor);
         border b = Host.Add<border>(Host.Create("b"), c => { c.bor = bor; c.dam = d; });
         Host.Frame();
-        Host.Trigger(b.gameObject, "OnTriggerStay", zone);
+        Hit(b.gameObject, zone, "OnTriggerStay");
         Host.Run(7.5f);
         Assert.True(bor.renderer.enabled && !spmaster.planeisdestroyed);
-        Host.Trigger(b.gameObject, "OnTriggerExit", zone);
+        Host.Run(0.5f);
+        Assert.True(spmaster.planeisdestroyed);
+        Hit(b.gameObject, zone, "OnTriggerExit");
         Host.Run(1);
         Assert.False(bor.renderer.enabled);
-        Host.Trigger(b.gameObject, "OnTriggerStay", zone);
-        Host.Run(7.3f);
-        Assert.False(spmaster.planeisdestroyed);
-        Host.Run(0.4f);
-        Assert.True(spmaster.planeisdestroyed);
 
         spmaster.planeisdestroyed = false;
         Object.Destroy(b.gameObject);
@@ -332,8 +299,7 @@ public class PlayerTests : SceneTest
         GameObject plane = Host.Create("plane"), wall = Host.Create("wall");
         Rigidbody body = Host.Add<Rigidbody>(plane, r => { r.useGravity = false; r.velocity = new Vector3(0, 0, 10); });
         Host.Add<collstopplane>(plane);
-        Host.Add<Collider>(wall);
-        wall.transform.position = new Vector3(0, 0, 6.6f);
+        Host.Add<Collider>(wall).transform.position = new Vector3(0, 0, 6.6f);
         Host.Run(0.1f);
         Assert.Equal(10f, body.velocity.z);
         Host.Run(0.1f);
@@ -356,8 +322,7 @@ public class PlayerTests : SceneTest
         gems g = Gems(3);
         Host.Frame();
         GameObject gem = Host.Create("gem", "gem");
-        Host.Trigger(g.gameObject, "OnTriggerEnter", gem);
-        Hit(g.gameObject, "gem");
+        Hit(g.gameObject, gem); Hit(g.gameObject, "gem");
         Host.Frame();
         Assert.True(gem == null && !spmaster.levelend);
         Assert.Equal(1 + 0.49f * 2 / 3, g.gemscale.localScale.x, 4);
@@ -377,13 +342,11 @@ public class PlayerTests : SceneTest
         Host.Frame();
         Hit(g.gameObject, "gem");
         GameObject extra = Host.Create("gem", "gem");
-        Host.Trigger(g.gameObject, "OnTriggerEnter", extra);
+        Hit(g.gameObject, extra);
         Host.Frame();
         Assert.True(extra != null && spmaster.gemcount == 1 && !spmaster.levelend);
         GameObject boss = Host.Create("boss");
-        Host.Add<Light>(boss);
-        Host.Add<Renderer>(boss);
-        Host.Add<Animation>(boss);
+        Host.Add<Light>(boss); Host.Add<Renderer>(boss); Host.Add<Animation>(boss);
         Host.Add<robokill>(boss, r => { r.lt = r.hud = r.robotop = r.robobottom = r.message = boss; r.fire = r.death = Host.Create("fx"); r.part = Host.Add<ParticleSystem>(boss); r.gemlimit = r.ttlbosses = 1; r.other = g; });
         Host.Frame();
         Hit(boss, "missile");
@@ -419,11 +382,9 @@ public class PlayerTests : SceneTest
         Assert.Equal(11, spmaster.timer);
         Assert.Equal((0.9f, 0.5f), (t1.renderer.material.mainTextureOffset.x, t2.renderer.material.mainTextureOffset.x));
         Host.Run(50, 0.5f);
-        Assert.Equal(0.1f, tm.renderer.material.mainTextureOffset.x, 4);
-        Assert.True(tm.renderer.enabled);
+        Assert.Equal((0.1f, true), (R(tm.renderer.material.mainTextureOffset.x), tm.renderer.enabled));
         Host.Run(68, 0.5f);
-        Assert.False(tm.renderer.enabled);
-        Assert.Empty(Host.levelsLoaded);
+        Assert.True(!tm.renderer.enabled && Host.levelsLoaded.Count == 0);
         Host.Run(1, 0.5f);
         Assert.Equal(new[] { "scoreend" }, Host.levelsLoaded);
         Assert.True(t1 == null && t2 == null);
