@@ -14,11 +14,12 @@ public class botshoot : MonoBehaviour {
 		other = null;
 	}
 	/// <summary>
-	/// Only sets a 10 s cooldown flag. No projectile is spawned here.
+	/// Starts the helicopter's attack, at most once in a 10 s cooldown. No projectile is spawned here.
 	/// </summary>
 	public virtual void shoot() {
 		if (!onceonce) {
 			onceonce = true;
+			other.goattack();
 			Invoke("attackreset", (float)10);
 		}
 	}

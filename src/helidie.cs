@@ -17,10 +17,7 @@ public class helidie : MonoBehaviour
     {
     }
 
-    /// <summary>
-    /// Lowercase name, so Unity does not call this as Awake.
-    /// </summary>
-    public virtual void awake()
+    public virtual void Awake()
     {
         collider.enabled = false;
         viz.renderer.enabled = false;

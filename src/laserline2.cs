@@ -39,9 +39,8 @@ public class laserline2 : MonoBehaviour
 
     public virtual void check()
     {
-        // able is always set true here, so the beam never turns off and the sound restarts each
-        // time check runs.
-        this.able = true;
+        // Turns the beam and its sound on and off in turn.
+        this.able = !this.able;
         bool flag = this.able;
         if (flag)
         {

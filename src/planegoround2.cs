@@ -58,8 +58,8 @@ public class planegoround2 : MonoBehaviour
 	public virtual void way()
 	{
 		MonoBehaviour.print((object)"way");
-		// Range(0, 1) with ints always returns 0, so this always switches pivot.
-		if (UnityEngine.Random.Range(0, 1) < 50)
+		// Even odds of switching pivot or disabling s1 and s2 for 6 s.
+		if (UnityEngine.Random.Range(0, 100) < 50)
 		{
 			StartCoroutine_Auto(changeparent());
 		}

@@ -22,7 +22,7 @@ if (transform.position.y <200)
     print ("up");
     rigidbody.AddForce(0,20,0);
 }
-Mathf.Clamp (transform.position.y,85,250);
+transform.position = new Vector3(transform.position.x, Mathf.Clamp (transform.position.y,85,250), transform.position.z);
 }
 
 
