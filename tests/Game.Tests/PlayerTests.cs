@@ -261,7 +261,7 @@ public class PlayerTests : SceneTest
         Assert.False(spmaster.planeisdestroyed);
         Hit(fl, d.gameObject);
         Assert.True(spmaster.planeisdestroyed);
-        spmaster.planeisdestroyed = false;
+        spmaster.planeisdestroyed = false; d.collider.enabled = true;
         Hit(world, d.gameObject);
         Assert.True(spmaster.planeisdestroyed && !world.collider.isTrigger);
     }
