@@ -351,4 +351,14 @@ public class EnemiesTests : SceneTest
         Run(0.06f);
         Assert.True(cm == null && mx == null);
     }
+
+    [Fact]
+    public void ConstrainMotionCancelsTheFlaggedAxesEachStep()
+    {
+        GameObject g = O("tank");
+        Rigidbody r = A<Rigidbody>(g, b => { b.useGravity = false; b.velocity = new Vector3(1, 2, 3); });
+        A<ConstrainMotion>(g, c => c.yMotion = false);
+        Frame();
+        Assert.Equal(new Vector3(0, 2, 0), r.velocity);
+    }
 }
