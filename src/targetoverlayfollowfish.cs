@@ -60,7 +60,7 @@ public class targetoverlayfollowfish : MonoBehaviour
  public virtual IEnumerator fish3()
  {
   delay = 4;
-  target = target02;
+  target = target03;
   yield return null;
   StartCoroutine(targety());
   StartCoroutine(targety2());
