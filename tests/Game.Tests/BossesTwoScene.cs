@@ -1,8 +1,11 @@
 using System.Linq;
 using UnityEngine;
+using Xunit;
 
-public abstract class BossesTwoScene : SceneTest
+public abstract class BossesTwoScene : SceneTest, System.IDisposable
 {
+    public void Dispose() => Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception"));
+
     protected static GameObject Go(string name, GameObject parent = null, string tag = "Untagged") => Host.Create(name, tag, parent);
 
     protected static GameObject Go<T>(string name, GameObject parent = null) where T : Component, new()
