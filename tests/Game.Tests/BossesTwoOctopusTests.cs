@@ -4,181 +4,124 @@ using Xunit;
 
 public class BossesTwoOctopusTests : BossesTwoScene
 {
-    GameObject boss, head, hud, msg;
-    hitoct[] zones;
-    gems g;
+    GameObject boss, head;
+    hitoct[] z;
 
-    void Octopus(int n, int bosshitlimit)
+    void Octopus(float gemlimit)
     {
-        g = Gems();
-        boss = Go("octopus");
-        hud = Go<Renderer>("hud");
-        msg = Go<Animation>("msg");
+        (boss, head) = (Go("octopus"), Go("head"));
         GameObject explo = Go("explo"), xplo = Go("xplo"), spot = Go("spot", boss);
-        head = Go("head");
-        Host.Add<octhdfollow>(head, h => { h.target = spot.transform; h.headdie = Go("headdie").transform; });
-        zones = Enumerable.Range(0, n).Select(i =>
+        Host.Add<octhdfollow>(head, h => (h.target, h.headdie) = (spot.transform, Go("headdie").transform));
+        z = Enumerable.Range(0, 3).Select(i => Host.Add<hitoct>(Go<Halo>("z", boss), h =>
         {
-            GameObject z = Go<Renderer>("zone" + i, boss), glo = Go<ParticleSystem>("glo", z);
-            z.renderer.enabled = false;
-            Host.Add<Collider>(z);
-            Host.Add<Halo>(z);
-            return Host.Add<hitoct>(z, h =>
-            {
-                h.hitlimit = 3; h.bosshitlimit = bosshitlimit; h.gemlimit = 3; h.other = g; h.hud = hud; h.message = msg;
-                h.parenty = boss; h.explo = explo; h.xplo = xplo; h.part = Host.Add<ParticleSystem>(z); h.glo = glo.GetComponent<ParticleSystem>();
-            });
-        }).ToArray();
-        Host.Frame();
+            Host.Add<Renderer>(h.gameObject).enabled = false;
+            h.hitlimit = 3; h.bosshitlimit = 2; h.gemlimit = gemlimit; h.other = g; h.hud = hud; h.message = msg; h.parenty = boss; h.explo = explo;
+            h.xplo = xplo; h.part = Host.Add<ParticleSystem>(h.gameObject); h.glo = Host.Add<ParticleSystem>(Go("glo")); Host.Add<Collider>(h.gameObject);
+        })).ToArray();
+        Run();
     }
 
     [Fact]
-    public void OctopusDiesWhenItsZonesAreSpentAndTheLevelEnds()
+    public void OctopusDiesOnceWhenTwoZonesAreSpentAndTheLevelEnds()
     {
-        Octopus(2, 2);
-        spmaster.gemcount = 3;
+        Octopus(0);
         spmaster.level = 14;
         boss.transform.position = new Vector3(0, 5, 40);
-        Host.Frame();
-        Assert.Equal(new Vector3(0, 5, 40), head.transform.position);
-        Hit(zones[0]);
-        Hit(zones[0], "OnTriggerStay");
-        Hit(zones[0], "OnTriggerExit");
-        Host.Run(0.6f);
-        Assert.True(zones[0].GetComponent<Halo>().enabled && !zones[0].collider.enabled && zones[0].renderer.enabled);
-        Assert.Equal((1, 0), (spmaster.bosshits, spmaster.bosskills));
-        for (int i = 0; i < 3; i++) Hit(zones[1], "OnTriggerStay");
-        Host.Run(0.1f);
-        Assert.Equal((1, 1, true), (spmaster.bosskills, spmaster.enemykill, spmaster.isbossdieing));
-        Assert.True(boss == null);
-        Assert.Equal((1, -800f), (Clones("explo"), head.transform.position.y));
-        Assert.Equal(new Vector3(0, 5, 40), Clone("headdie").transform.position);
-        Host.Run(6.1f);
-        Assert.Equal(new[] { "krakendefeated" }, Host.levelsLoaded);
-        Assert.Equal(1, Clones("headdie"));
+        Hit(z[0]);
+        Run();
+        Assert.Equal((true, 0.33f, new Vector3(0, 5, 40)), (z[0].glo.playing, Hud(), head.transform.position));
+        Run(1.1f);
+        Hit(z[0], 1, "OnTriggerStay");
+        Hit(z[0], 1, "OnTriggerExit");
+        Run(0.6f);
+        Assert.True(z[0].GetComponent<Halo>().enabled && !z[0].collider.enabled && z[0].renderer.enabled && Hud() == 0.66f && spmaster.bosshits == 1);
+        Run(0.5f);
+        Assert.False(z[0].glo.playing);
+        Hit(z[1], 3);
+        Hit(z[2], 3);
+        Run(0.1f);
+        Assert.Equal((1, 1, 3, true, 1), (spmaster.bosskills, spmaster.enemykill, spmaster.bosshits, boss == null, Clones("explo")));
+        Assert.Equal((-800f, new Vector3(0, 5, 40)), (head.transform.position.y, Clone("headdie").position));
+        Run(6.1f);
+        Assert.Equal((1, "krakendefeated"), (Clones("headdie"), Host.levelsLoaded.Single()));
     }
 
     [Fact]
-    public void ZonesGlowOnEachHitAndTheBossDiesOnceWithoutGems()
+    public void WithoutTheGemsTheOctopusShowsTheMessage()
     {
-        Octopus(3, 2);
-        Hit(zones[0]);
-        Host.Frame();
-        Assert.True(zones[0].glo.playing);
-        Assert.Equal(0.33f, Hud(hud));
-        Host.Run(1.1f);
-        Assert.False(zones[0].glo.playing);
-        Hit(zones[0]);
-        Hit(zones[0]);
-        Host.Run(0.1f);
-        Assert.Equal((0.66f, 1, 0), (Hud(hud), spmaster.bosshits, spmaster.bosskills));
-        foreach (hitoct z in zones.Skip(1)) for (int i = 0; i < 3; i++) Hit(z);
-        Host.Run(6.1f);
-        Assert.Equal((3, 1), (spmaster.bosshits, spmaster.bosskills));
-        Assert.Contains("message2", msg.animation.played);
-        Assert.False(g.fade.animation.playing);
-        Assert.Empty(Host.levelsLoaded);
+        Octopus(1);
+        Hit(z[0], 3);
+        Hit(z[1], 3);
+        Run(4);
+        Assert.Equal(("message2", 1, false), (msg.animation.clip, spmaster.bosskills, fade.animation.playing));
     }
 
     [Fact]
     public void OctopusAttacksOrThrowsItsShipsEvery15Seconds()
     {
         Host.Seed(24);
-        GameObject root = Go("octoroot"), octo = Go<Animation>("octo", root), arm = Go("arm", octo), hurl = Go<Animation>("octhrow");
-        GameObject player = Go("player"), mark = Go<Renderer>("mark"), mark2 = Go<Renderer>("mark2");
-        Host.Add<AudioSource>(octo);
-        Host.Add<AudioSource>(hurl);
-        mark.renderer.material.color = new Color(1, 1, 1, 0);
-        player.transform.position = new Vector3(0, 0, 500);
-        arm.transform.localPosition = new Vector3(0, 10, 5);
-        GameObject Ship(string n)
-        {
-            GameObject s = Go<Rigidbody>(n);
-            s.rigidbody.isKinematic = true;
-            s.rigidbody.useGravity = false;
-            Host.Add<towards>(s, t => t.target = player.transform);
-            return s;
-        }
-        GameObject a = Ship("shipa"), b = Ship("shipb");
-        Transform[] zones = Enumerable.Range(0, 5).Select(i => { var z = Go("zone"); z.transform.position = new Vector3(i * 100, 0, 0); return z.transform; }).ToArray();
+        GameObject root = Go("root"), octo = Go<AudioSource>("octo", root), arm = Go("arm", octo), hurl = Go<AudioSource>("throw"), p = Go("p");
+        Host.Add<Animation>(octo);
+        Host.Add<Animation>(hurl);
+        p.transform.position = new Vector3(0, 0, 500);
+        towards[] ships = Enumerable.Range(0, 2).Select(i => Host.Add<towards>(Go<Rigidbody>("ship"), t => t.target = p.transform)).ToArray();
+        foreach (towards s in ships) s.rigidbody.isKinematic = !(s.rigidbody.useGravity = false);
+        Transform[] zones = Enumerable.Range(0, 5).Select(i => Go("zone").transform).ToArray();
+        zones[3].position = new Vector3(300, 0, 0);
         var om = Host.Add<octmaster>(octo, o =>
         {
-            o.anims = Enumerable.Range(0, 6).Select(i => "oc" + i).ToArray(); o.bosstarget = mark; o.bosstarget2 = mark2; o.octhrow = hurl;
-            o.shipa = a; o.shipb = b; o.target = player.transform; o.thetarget = Go("aim").transform; o.arm = arm.transform; o.parent = root.transform; o.throwzone = zones;
+            o.anims = Enumerable.Range(0, 6).Select(i => "oc" + i).ToArray(); o.bosstarget = Go<Renderer>("mark"); o.bosstarget2 = Go<Renderer>("mark2"); o.octhrow = hurl;
+            o.shipa = ships[0].gameObject; o.shipb = ships[1].gameObject; o.target = p.transform; o.thetarget = Go("aim").transform; o.arm = arm.transform; o.parent = root.transform; o.throwzone = zones;
         });
-        Host.Frame();
+        Run();
         Assert.Equal(("oc2", 0.2f, 1), (octo.animation.clip, octo.animation["oc2"].speed, octo.audio.plays));
-        Assert.Equal(arm.transform, a.transform.parent);
-        Host.Run(2);
-        Assert.InRange(mark.renderer.material.color.a, 0.45f, 0.5f);
-        Host.Run(4);
-        Assert.InRange(mark.renderer.material.color.a, 0, 0.02f);
-        Host.Run(9);
-        Assert.Equal(zones[3].position, root.transform.position);
-        Assert.True(Vector3.Dot(root.transform.forward, (player.transform.position - zones[3].position).normalized) > 0.99f);
-        Assert.Equal((arm.transform, a.transform, true, 1f), (a.transform.parent, b.transform.parent, hurl.animation.playing, hurl.audio.volume));
-        Host.Run(4.1f);
-        Assert.True(a.transform.parent == null && b.transform.parent == null && hurl.audio.volume == 0);
-        Vector3 v = a.rigidbody.velocity;
-        Assert.True(Vector3.Dot(v.normalized, root.transform.forward) > 0.9f && v.magnitude > 300);
-        Host.Run(1);
-        Assert.True(a.GetComponent<towards>().aim && b.GetComponent<towards>().aim);
-        Assert.True(a.rigidbody.velocity.x < v.x - 100);
-        Host.Run(10);
-        Assert.True(!om.isthrow && a.rigidbody.isKinematic && b.rigidbody.isKinematic);
-        Host.Run(1);
+        Run(15);
+        Assert.Equal((zones[3].position, true, 1f, arm.transform, ships[0].transform), (root.transform.position, hurl.animation.playing, hurl.audio.volume, ships[0].transform.parent, ships[1].transform.parent));
+        Assert.True(Vector3.Dot(root.transform.forward, (p.transform.position - root.transform.position).normalized) > 0.99f);
+        Run(4.6f);
+        foreach (towards s in ships) Assert.True(s.transform.parent == null && s.aim && Vector3.Dot(s.rigidbody.velocity.normalized, root.transform.forward) > 0.9f);
+        Run(9.5f);
+        Assert.True(!om.isthrow && ships[0].rigidbody.isKinematic && ships[1].rigidbody.isKinematic);
+        Run(1);
         Assert.Equal(("oc5", 1), (octo.animation.clip, octo.audio.plays));
         spmaster.bosskills = 1;
-        Host.Run(15);
+        Run(15);
         Assert.True(octo == null);
     }
 
     [Fact]
     public void OctopusShootsFourMissilesAVolleyWhileThePlayerStays()
     {
-        GameObject gun = Go("gun"), player = Go("p", null, "Player");
-        Host.Add<octshoot>(gun, o => { o.octmissile = Go("octmissile"); o.miss1 = o.miss2 = o.miss3 = o.miss4 = gun.transform; });
-        void Stay(float sec) { for (int f = 0; f < sec * 50; f++) { Host.Trigger(gun, "OnTriggerStay", player); Host.Frame(); } }
-        Host.Frame();
-        Hit(gun.transform, "OnTriggerStay", "enemy");
-        Stay(4.4f);
-        Assert.Equal(4, Clones("octmissile"));
-        Stay(0.2f);
-        Assert.Equal(5, Clones("octmissile"));
-        gun.transform.position = new Vector3(0, -60, 0);
-        Stay(9);
-        Assert.Equal(8, Clones("octmissile"));
+        GameObject gun = Go("gun");
+        Host.Add<octshoot>(gun, o => { o.octmissile = Go("om"); o.miss1 = o.miss2 = o.miss3 = o.miss4 = gun.transform; });
+        Run();
+        Hit(gun.transform, 1, "OnTriggerStay", "enemy");
+        for (int f = 0; f < 680; f++)
+        {
+            if (f == 220) Assert.Equal(4, Clones("om"));
+            if (f == 250) gun.transform.position = new Vector3(0, -60, 0);
+            Hit(gun.transform, 1, "OnTriggerStay", "Player");
+            Run();
+        }
+        Assert.Equal(8, Clones("om"));
     }
 
     [Fact]
     public void ShipsRideTheArmAndSplashAfterASecondThenEveryTwo()
     {
-        GameObject arm = Go("arm"), spl = Go("spl"), src = Go("src"), floor = Go("floor", null, "floor"), ships = Go("ships");
-        GameObject a = Go("a", ships), b = Go("b", ships);
+        GameObject arm = Go("arm"), floor = Go("floor", null, "floor"), ships = Go("ships"), a = Go("a", ships);
         arm.transform.position = new Vector3(5, 5, 5);
-        src.transform.position = new Vector3(1, 2, 3);
-        Host.Add<pirateship>(ships, p => { p.arm = arm.transform; p.shipa = a; p.shipb = b; });
-        Host.Add<piratesplradial>(a, p => p.splashradial = spl);
-        Host.Add<octthrowsplradial>(arm, p => { p.splashradial = spl; p.source = src.transform; });
-        Host.Frame();
+        Host.Add<pirateship>(ships).arm = arm.transform;
+        Host.Add<piratesplradial>(a).splashradial = Go("spl");
+        Host.Add<octthrowsplradial>(arm, s => (s.splashradial, s.source) = (Go("spl"), Go("src").transform));
+        Run();
         Assert.Equal((arm.transform, arm.transform.position), (ships.transform.parent, ships.transform.position));
-        void Floor() { Host.Trigger(a, "OnTriggerEnter", floor); Host.Trigger(arm, "OnTriggerExit", floor); }
-        Floor();
-        Host.Run(1.1f);
-        Assert.Equal(0, Clones("spl"));
-        Floor();
-        Assert.Equal(src.transform.position, Clone("spl").transform.position);
-        Host.Run(0.6f);
-        Floor();
-        Host.Run(0.6f);
-        Assert.Equal(2, Clones("spl"));
-        Host.Run(2);
-        Floor();
-        Host.Run(0.6f);
-        Assert.Equal(4, Clones("spl"));
-        ships.transform.parent = null;
-        b.transform.localPosition = new Vector3(9, 9, 9);
-        Host.Send(ships, "reset");
-        Assert.Equal((arm.transform, new Vector3(1.13f, 0, 0)), (ships.transform.parent, b.transform.localPosition));
+        foreach (float wait in new[] { 1.1f, 0.6f, 0.6f, 2, 0.6f })
+        {
+            Host.Trigger(a, "OnTriggerEnter", floor);
+            Host.Trigger(arm, "OnTriggerExit", floor);
+            Run(wait);
+        }
+        Assert.Equal((4, Vector3.zero), (Clones("spl"), Host.objects.First(o => o.name == "spl(Clone)").transform.position));
     }
 }

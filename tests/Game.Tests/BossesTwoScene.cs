@@ -2,9 +2,24 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
+// A boss scene: the player's ship with its gem counter and the fade that ends a level, the HUD strip,
+// the message and the hit light.
 public abstract class BossesTwoScene : SceneTest, System.IDisposable
 {
+    protected GameObject hud, msg, lt, fade;
+    protected gems g;
+
+    protected BossesTwoScene()
+    {
+        (hud, msg, lt, fade) = (Go<Renderer>("hud"), Go<Animation>("msg"), Go("lt"), Go<Animation>("fade"));
+        Host.Add<Light>(lt).enabled = false;
+        Host.Add<Renderer>(fade);
+        g = Host.Add<gems>(Go<Rigidbody>("player"), x => x.fade = fade);
+    }
+
     public void Dispose() => Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception"));
+
+    protected static void Run(float seconds = 0.02f) => Host.Run(seconds);
 
     protected static GameObject Go(string name, GameObject parent = null, string tag = "Untagged") => Host.Create(name, tag, parent);
 
@@ -15,21 +30,14 @@ public abstract class BossesTwoScene : SceneTest, System.IDisposable
         return g;
     }
 
-    protected static void Hit(Component zone, string msg = "OnTriggerEnter", string tag = "missile") => Host.Trigger(zone.gameObject, msg, Go("m", null, tag));
+    protected static void Hit(Component zone, int n = 1, string msg = "OnTriggerEnter", string tag = "missile")
+    {
+        for (int i = 0; i < n; i++) Host.Trigger(zone.gameObject, msg, Go("m", null, tag));
+    }
 
     protected static int Clones(string name) => Host.objects.Count(g => g.name == name + "(Clone)");
 
-    protected static GameObject Clone(string name) => Host.objects.Last(g => g.name == name + "(Clone)");
+    protected static Transform Clone(string name) => Host.objects.Last(g => g.name == name + "(Clone)").transform;
 
-    protected static float Hud(GameObject hud) => hud.renderer.material.mainTextureOffset.x;
-
-    // The player ship with its gem counter and the fade that ends a level.
-    protected static gems Gems(float kills = 1)
-    {
-        GameObject p = Go<Rigidbody>("player");
-        p.tag = "Player";
-        GameObject fade = Go<Animation>("fade");
-        Host.Add<Renderer>(fade, r => r.enabled = false);
-        return Host.Add<gems>(p, x => { x.fade = fade; x.howmanygems = 3; x.howmanybosskills = kills; });
-    }
+    protected float Hud() => hud.renderer.material.mainTextureOffset.x;
 }

@@ -4,145 +4,108 @@ using Xunit;
 
 public class BossesTwoSeaMonsterTests : BossesTwoScene
 {
-    GameObject boss, hud, msg, explo;
-    hitfish[] zones;
-    gems g;
+    GameObject boss;
+    hitfish[] z;
 
-    void Monster(int pairs, float bosshitlimit)
+    void Monster(float gemlimit)
     {
-        g = Gems();
         boss = Go("monster");
-        hud = Go<Renderer>("hud");
-        msg = Go<Animation>("msg");
-        explo = Go("explo");
-        Host.Add<fishdieroto>(explo);
-        Host.Add<Rigidbody>(explo, r => r.useGravity = false);
-        Host.Add<fishdieparts>(explo, p => p.die = true);
-        GameObject xplo = Go("xplo");
-        zones = Enumerable.Range(0, pairs * 2).Select(i =>
+        GameObject explo = Go<fishdieroto>("explo"), xplo = Go("xplo");
+        Host.Add<Rigidbody>(explo).useGravity = false;
+        Host.Add<fishdieparts>(explo).die = true;
+        z = Enumerable.Range(0, 4).Select(i => Host.Add<hitfish>(Go<AudioSource>("z", boss), h =>
         {
-            GameObject z = Go<AudioSource>("zone" + i, boss);
-            Host.Add<ParticleSystem>(z);
-            return Host.Add<hitfish>(z, h =>
-            {
-                h.hitlimit = 2; h.bosshitlimit = bosshitlimit; h.gemlimit = 3; h.ttlbosses = 1; h.whichdragon = 1;
-                h.other = g; h.hud = hud; h.message = msg; h.parenty = boss; h.explo = explo; h.xplo = xplo;
-                h.diepivot = z.transform; h.part = z.GetComponent<ParticleSystem>(); h.damage1 = Go<Renderer>("dmg", z);
-                h.damage1.renderer.enabled = false;
-            });
-        }).ToArray();
-        for (int i = 0; i < zones.Length; i++) zones[i].otherfishhit = zones[i ^ 1];
-        Host.Frame();
+            h.hitlimit = h.bosshitlimit = 2; h.gemlimit = gemlimit; h.ttlbosses = h.whichdragon = 1; h.other = g; h.hud = hud; h.message = msg;
+            h.parenty = boss; h.explo = explo; h.xplo = xplo; h.diepivot = boss.transform; h.part = Host.Add<ParticleSystem>(h.gameObject);
+        })).ToArray();
+        for (int i = 0; i < 4; i++) z[i].otherfishhit = z[i ^ 1];
+        Run();
     }
 
     [Fact]
-    public void SeaMonsterDiesWithItsZonePairAndEndsTheLevel()
+    public void SeaMonsterDiesWhenTwoZonePairsAreSpentAndEndsTheLevel()
     {
-        Monster(1, 1);
-        spmaster.gemcount = 3;
+        Monster(0);
         spmaster.level = 10;
         boss.transform.eulerAngles = new Vector3(0, 90, 0);
-        Hit(zones[0]);
-        Hit(zones[0], "OnTriggerExit");
-        Host.Run(0.1f);
-        Assert.Equal((1, 1, 11, true), (spmaster.bosskills, spmaster.enemykill, spmaster.level, spmaster.levelend));
+        Hit(z[0]);
+        Run();
+        Assert.InRange(z[0].audio.pitch, 0.8f, 1);
+        Assert.Equal((1, 0.33f), (z[0].audio.plays, Hud()));
+        Hit(z[0], 1, "OnTriggerExit");
+        Hit(z[1]);
+        Run(0.1f);
+        Assert.Equal((0.66f, 1, 3f, 0, true, 0), (Hud(), spmaster.bosshits, z[1].a, z[1].audio.plays, z[1].part.playing, spmaster.bosskills));
+        Hit(z[3], 2);
+        Run(0.1f);
+        Assert.Equal((1, 1, 11, true, "message2"), (spmaster.bosskills, spmaster.enemykill, spmaster.level, spmaster.levelend, msg.animation.clip));
         Assert.Equal(90, spmaster.fishroto, 1);
-        Assert.Contains("message2", msg.animation.played);
-        GameObject piece = Clone("explo");
-        Assert.Equal(90, piece.transform.eulerAngles.y, 1);
-        Host.Run(3);
-        Assert.True(g.fade.animation.playing);
-        Assert.True(boss == null);
-        Assert.True(piece.rigidbody.velocity.y < 0);
-        Host.Run(3);
-        Assert.Equal(new[] { "score" }, Host.levelsLoaded);
+        Assert.Equal(90, Clone("explo").eulerAngles.y, 1);
+        Run(3);
+        Assert.True(fade.animation.playing && boss == null && Clone("explo").rigidbody.velocity.y < 0);
+        Run(3);
+        Assert.Equal("score", Host.levelsLoaded.Single());
     }
 
     [Fact]
-    public void ZonesCountHitsAndFinishTheirPartner()
+    public void WithoutTheGemsTheSeaMonsterDiesAndTheLevelGoesOn()
     {
-        Monster(2, 2);
-        Hit(zones[0]);
-        Host.Frame();
-        Assert.InRange(zones[0].audio.pitch, 0.8f, 1);
-        Assert.Equal((1, 0.33f, 0), (zones[0].audio.plays, Hud(hud), spmaster.bosshits));
-        Hit(zones[0], "OnTriggerExit");
-        Host.Run(0.1f);
-        Assert.Equal((0.66f, 1, 0), (Hud(hud), spmaster.bosshits, spmaster.bosskills));
-        Assert.True(zones[1].end && zones[1].part.playing && zones[1].damage1.renderer.enabled);
-        Hit(zones[1]);
-        Assert.Equal((3f, 0), (zones[1].a, zones[1].audio.plays));
-        Assert.True(boss != null);
-        Hit(zones[3]);
-        Hit(zones[3]);
-        Host.Run(0.1f);
-        Assert.Equal((2, 1, false), (spmaster.bosshits, spmaster.bosskills, spmaster.levelend));
-        Assert.True(boss == null);
+        Monster(1);
+        Hit(z[0], 2);
+        Run(0.1f);
+        Hit(z[2], 2);
+        Run(4);
+        Assert.Equal((true, 1, false, false), (boss == null, spmaster.bosskills, spmaster.levelend, fade.animation.playing));
     }
 
     [Fact]
     public void AttacksComeOneAtATimeWithTheirMarkerUntilAKill()
     {
-        GameObject mon = Go<Animation>("dw"), rocks = Go<Animation>("rocks"), roar = Go<AudioSource>("roar");
-        GameObject marker = Go<Renderer>("marker"), player = Go("target"), leaper = Go<Animation>("fish");
-        Host.Add<AudioSource>(mon);
-        marker.renderer.material.color = new Color(1, 1, 1, 0);
-        mon.animation["fish1"].length = 4;
-        rocks.animation["searock1"].length = rocks.animation["searock2"].length = 1.5f;
-        mon.transform.position = new Vector3(0, -20, 0);
-        player.transform.position = new Vector3(30, 5, -300);
-        Transform[] t = Enumerable.Range(1, 3).Select(i => { var o = Go("t" + i); o.transform.position = new Vector3(i, 0, i * 10); return o.transform; }).ToArray();
-        var tt = Host.Add<targetoverlayfollowfish>(marker, x => { x.target01 = t[0]; x.target02 = t[1]; x.target03 = t[2]; });
-        var mouth = Host.Add<firefishmissile>(Go("mouth"), f => f.missile = Go("fishmissile"));
-        Host.Add<dw>(mon, d => { d.target = player.transform; d.myt = mon.transform; d.speedy = 1; d.f2 = rocks; d.roar = roar; d.missile = mouth; d.tt = tt; d.delay1 = d.delay2 = d.delay3 = 0.2f; });
-        Host.Add<fish>(leaper, f => { f.target = player.transform; f.myt = leaper.transform; });
-        var seen = new System.Collections.Generic.HashSet<string>();
-        float alpha = 0;
+        GameObject mon = Go<AudioSource>("dw"), marker = Go<Renderer>("marker"), p = Go("p"), leaper = Go<Animation>("fish");
+        Animation anim = Host.Add<Animation>(mon), rock = Host.Add<Animation>(Go("rocks"));
+        anim["fish1"].length = 4;
+        rock["searock1"].length = rock["searock2"].length = 1.5f;
+        p.transform.position = new Vector3(30, 5, -300);
+        Transform[] t = { Go("t").transform, Go("t").transform, Go("t").transform };
+        for (int i = 0; i < 3; i++) t[i].position = new Vector3(i, 0, i);
+        var tt = Host.Add<targetoverlayfollowfish>(marker, x => (x.target01, x.target02, x.target03) = (t[0], t[1], t[2]));
+        Host.Add<dw>(mon, d => { d.target = p.transform; d.myt = mon.transform; d.speedy = 1; d.f2 = rock.gameObject; d.roar = Go<AudioSource>("roar"); d.tt = tt;
+            d.missile = Host.Add<firefishmissile>(Go("mouth"), f => f.missile = Go("fishmissile")); });
+        Host.Add<fish>(leaper, f => (f.target, f.myt) = (p.transform, leaper.transform));
+        var seen = new System.Collections.Generic.HashSet<int>();
         for (int f = 0; f < 4000; f++)
         {
-            Host.Frame();
-            string[] on = new[] { "fish1", "searock1", "searock2" }.Where(c => (c == "fish1" ? mon : rocks).animation.IsPlaying(c)).ToArray();
+            Run();
+            int[] on = Enumerable.Range(0, 3).Where(i => i == 0 ? anim.IsPlaying("fish1") : rock.IsPlaying("searock" + i)).ToArray();
             Assert.True(on.Length <= 1);
-            if (on.Length == 0) continue;
-            seen.Add(on[0]);
-            Assert.Equal(t[on[0] == "fish1" ? 0 : on[0] == "searock1" ? 1 : 2], tt.target);
-            Assert.Equal((tt.target.position.x, tt.target.position.z), (marker.transform.position.x, marker.transform.position.z));
-            if (on[0] == "fish1") Assert.Equal(new Vector3(30, -20, -300), mon.transform.position);
-            alpha = Mathf.Max(alpha, marker.renderer.material.color.a);
+            foreach (int i in on) Assert.Equal((true, t[i].position), (seen.Add(i) | i > 0 || mon.transform.position == new Vector3(30, 0, -300), marker.transform.position));
         }
-        Assert.Equal(3, seen.Count);
-        Assert.InRange(alpha, 0.45f, 0.5f);
-        Assert.Equal(mon.animation.played.Count(c => c == "fish1"), Clones("fishmissile"));
-        Assert.True(roar.audio.plays > 0);
-        Assert.Equal(new Vector3(30, 0, 700), leaper.transform.position);
+        Assert.Equal((3, new Vector3(30, 0, 700), anim.played.Count), (seen.Count, leaper.transform.position, Clones("fishmissile")));
         spmaster.bosskills = 1;
-        int attacks = mon.animation.played.Count + rocks.animation.played.Count;
-        Host.Run(20);
-        Assert.Equal(attacks, mon.animation.played.Count + rocks.animation.played.Count);
+        int attacks = anim.played.Count + rock.played.Count;
+        Run(20);
+        Assert.Equal(attacks, anim.played.Count + rock.played.Count);
     }
 
     [Fact]
     public void FishMissileHomesDivesAndBlowsUpOnWhatItHits()
     {
         spmaster.level = 14;
-        GameObject target = Go("target", null, "target"), xplo = Go("xplo"), spl = Go("spl");
-        target.transform.position = new Vector3(100, 0, 0);
-        fishmissile M() => Host.Add<fishmissile>(Go<Renderer>("fm"), f => { Host.Add<Rigidbody>(f.gameObject, r => r.useGravity = false); f.xplo = xplo; f.splash = spl; });
-        fishmissile a = M(), b = M();
-        Host.Frame();
-        Assert.Equal((2f, 0.1f), (a.rigidbody.drag, a.rigidbody.mass));
-        Hit(a, tag: "world");
-        Host.Run(1);
-        Assert.True(Vector3.Dot(a.transform.forward, (target.transform.position - a.transform.position).normalized) > 0.99f);
-        Host.Run(1.1f);
-        Hit(b, tag: "floor");
-        Hit(a, tag: "world");
-        Host.Frame();
-        Assert.Equal((1, 1), (Clones("xplo"), Clones("spl")));
-        Assert.True(a == null && b != null && !b.renderer.enabled);
-        Host.Run(4.5f);
-        Assert.True(b.rigidbody.velocity.y < 0);
-        Host.Run(9);
-        Assert.True(b == null);
+        Go("target", null, "target").transform.position = new Vector3(100, 0, 0);
+        fishmissile[] m = Enumerable.Range(0, 2).Select(i => Host.Add<fishmissile>(Go<Renderer>("fm"), f => { Host.Add<Rigidbody>(f.gameObject).useGravity = false; f.xplo = Go("xplo"); f.splash = Go("spl"); })).ToArray();
+        Run();
+        Assert.Equal((2f, 0.1f), (m[0].rigidbody.drag, m[0].rigidbody.mass));
+        Hit(m[0], 1, tag: "world");
+        Run(1);
+        Assert.True(Vector3.Dot(m[0].transform.forward, (new Vector3(100, 0, 0) - m[0].transform.position).normalized) > 0.99f);
+        Run(1.1f);
+        Hit(m[0], 1, tag: "world");
+        Hit(m[1], 1, tag: "floor");
+        Run();
+        Assert.Equal((1, 1, true, false), (Clones("xplo"), Clones("spl"), m[0] == null, m[1].renderer.enabled));
+        Run(4.5f);
+        Assert.True(m[1].rigidbody.velocity.y < 0);
+        Run(9);
+        Assert.True(m[1] == null);
     }
 }

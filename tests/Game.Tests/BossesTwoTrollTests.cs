@@ -3,65 +3,51 @@ using Xunit;
 
 public class BossesTwoTrollTests : BossesTwoScene
 {
-    GameObject msg, hud, lt;
-    gems g;
+    trollkill[] k = new trollkill[2];
 
-    trollkill Troll(Vector3 at)
+    void Trolls()
     {
-        GameObject troll = Go<Animation>("troll"), zone = Go("zone", troll);
-        troll.transform.position = at;
-        return Host.Add<trollkill>(zone, t =>
+        for (int i = 0; i < 2; i++)
         {
-            t.death = Go("death"); t.troll = troll; t.robohitlimit = 2; t.lt = lt; t.otherscript = Host.Add<sptroll>(troll);
-            t.message = msg; t.part = Host.Add<ParticleSystem>(zone); t.hud = hud; t.next = g;
-        });
-    }
-
-    trollkill[] Trolls()
-    {
-        g = Gems(2);
-        msg = Go<Animation>("msg");
-        hud = Go<Renderer>("hud");
-        lt = Go<Light>("lt");
-        var k = new[] { Troll(new Vector3(5, 0, 5)), Troll(new Vector3(9, 0, 9)) };
-        Host.Frame();
-        return k;
+            GameObject troll = Go<Animation>("troll");
+            troll.transform.position = Vector3.one * i;
+            k[i] = Host.Add<trollkill>(Go("zone", troll), t =>
+            {
+                t.death = Go("death"); t.troll = troll; t.robohitlimit = 2; t.lt = lt; t.otherscript = Host.Add<sptroll>(troll);
+                t.message = msg; t.part = Host.Add<ParticleSystem>(t.gameObject); t.hud = hud; t.next = g;
+            });
+        }
+        Run();
     }
 
     [Fact]
-    public void TheSecondTrollKillWithTenGemsEndsTheLevel()
+    public void TrollsFlashAndDieAndTheSecondKillWithTenGemsEndsTheLevel()
     {
-        trollkill[] k = Trolls();
+        Trolls();
         spmaster.gemcount = 10;
-        for (int i = 0; i < 3; i++) Hit(k[0]);
-        Host.Run(0.6f);
+        Hit(k[0]);
+        Run();
+        Assert.Equal((true, true, 0.33f), (lt.light.enabled, k[0].part.playing, Hud()));
+        Run();
+        Assert.False(lt.light.enabled);
+        Hit(k[0], 3);
+        Run(0.6f);
+        Assert.Equal((0.66f, 3, 1, 0, Vector3.zero), (Hud(), k[0].robohit, spmaster.bosskills, msg.animation.played.Count, Clone("death").position));
         Assert.True(spmaster.robotdie && k[0].otherscript.kill && k[0].troll == null);
-        Assert.Equal((1, new Vector3(5, 0, 5)), (spmaster.bosskills, Clone("death").transform.position));
-        Assert.Empty(msg.animation.played);
-        for (int i = 0; i < 3; i++) Hit(k[1]);
-        Host.Run(0.6f);
-        Assert.Equal((2, 1), (spmaster.bosskills, msg.animation.played.Count));
-        Host.Run(3);
-        Assert.True(g.fade.animation.playing);
+        Hit(k[1], 3);
+        Run(3.6f);
+        Assert.Equal((2, 1, true), (spmaster.bosskills, msg.animation.played.Count, fade.animation.playing));
     }
 
     [Fact]
-    public void HitsFlashAndCountUntilDeathAndTwoKillsWithoutGemsShowTheMessage()
+    public void WithoutTenGemsTwoKillsShowTheMessage()
     {
-        trollkill[] k = Trolls();
-        Hit(k[0]);
-        Host.Frame();
-        Assert.True(lt.light.enabled && k[0].part.playing);
-        Assert.Equal(0.33f, Hud(hud));
-        Host.Frame();
-        Assert.False(lt.light.enabled);
-        for (int i = 0; i < 3; i++) Hit(k[0]);
-        Assert.Equal((0.66f, 3), (Hud(hud), k[0].robohit));
-        Host.Run(0.6f);
-        for (int i = 0; i < 3; i++) Hit(k[1]);
-        Host.Run(4);
-        Assert.Equal((2, 1), (spmaster.bosskills, msg.animation.played.Count));
-        Assert.False(g.fade.animation.playing);
+        Trolls();
+        Hit(k[0], 3);
+        Run(0.6f);
+        Hit(k[1], 3);
+        Run(4);
+        Assert.Equal((2, 1, false), (spmaster.bosskills, msg.animation.played.Count, fade.animation.playing));
     }
 
     [Fact]
@@ -69,38 +55,38 @@ public class BossesTwoTrollTests : BossesTwoScene
     {
         GameObject troll = Go<Animation>("troll");
         sptroll sp = Host.Add<sptroll>(troll);
-        Host.Frame();
+        Run();
         Assert.Equal((0.45f, 0.1f), (troll.animation["trollwalk"].speed, troll.animation["idle"].speed));
         troll.transform.position = new Vector3(0, 0, 0.1f);
-        Host.Frame();
+        Run();
         Assert.Equal("trollwalk", troll.animation.clip);
-        Host.Frame();
+        Run();
         Assert.Equal("idle", troll.animation.clip);
         sp.death();
-        troll.transform.position = new Vector3(0, 0, 1);
-        Host.Frame();
+        troll.transform.position = Vector3.one;
+        Run();
         Assert.Equal("idle", troll.animation.clip);
     }
 
     [Fact]
     public void TrollStartsLateRoarsOnceAndStaggersWhenHitOnceSeen()
     {
-        GameObject troll = Go<Animation>("troll"), player = Go("p", null, "Player");
+        GameObject troll = Go<Animation>("troll"), p = Go("p", null, "Player");
         var go = Host.Add<gotroll>(Go<AudioSource>("go"), t => t.troll = troll);
         var th = Host.Add<trollhit>(Go("zone", troll), t => t.troll = troll);
-        Host.Run(4.3f);
-        Assert.Equal(new[] { "idle", "step", "leftright" }, troll.animation.played);
-        Assert.Equal(0.8f, troll.animation["leftright"].speed);
+        AnimationState walk = troll.animation["leftright"];
+        Run(4.3f);
+        Assert.Equal(("idle step leftright", 0.8f), (string.Join(" ", troll.animation.played), walk.speed));
         Hit(th);
-        Host.Frame();
-        Assert.Equal(0.8f, troll.animation["leftright"].speed);
+        Run();
+        Assert.Equal(0.8f, walk.speed);
         Host.Send(th.gameObject, "OnBecameVisible");
         Hit(th);
-        Assert.Equal(0.02f, troll.animation["leftright"].speed);
-        Host.Run(0.22f);
-        Assert.Equal(1.5f, troll.animation["leftright"].speed);
-        Host.Trigger(go.gameObject, "OnTriggerEnter", player);
-        Host.Trigger(go.gameObject, "OnTriggerEnter", player);
+        Assert.Equal(0.02f, walk.speed);
+        Run(0.22f);
+        Assert.Equal(1.5f, walk.speed);
+        Host.Trigger(go.gameObject, "OnTriggerEnter", p);
+        Host.Trigger(go.gameObject, "OnTriggerEnter", p);
         Assert.Equal(1, go.audio.plays);
         Assert.InRange(go.audio.pitch, 0.8f, 1);
     }
