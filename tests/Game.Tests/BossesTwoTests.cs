@@ -1,9 +1,8 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Every boss scene has the player's gems with the level's end fade, a HUD, a message and a light.
+// Each boss scene has the player's gems and end fade, a HUD, a message and a light.
 public class BossesTwoTests : SceneTest, System.IDisposable
 {
     GameObject hud, msg, lt, fade;
@@ -19,7 +18,7 @@ public class BossesTwoTests : SceneTest, System.IDisposable
 
     public void Dispose() => Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception"));
 
-    static void Run(float seconds = 0.02f) => Host.Run(seconds);
+    static void Run(float s = 0.02f) => Host.Run(s);
 
     static GameObject Go(string name, GameObject parent = null, string tag = "Untagged") => Host.Create(name, tag, parent);
 
@@ -30,7 +29,7 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         return t;
     }
 
-    static T Add<T>(GameObject g, System.Action<T> setup = null) where T : Component, new() => Host.Add(g, setup);
+    static T Add<T>(GameObject g, System.Action<T> set = null) where T : Component, new() => Host.Add(g, set);
 
     static GameObject Go<T>(string name, GameObject parent = null) where T : Component, new() => Add<T>(Go(name, parent)).gameObject;
 
@@ -54,14 +53,13 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         hitfish[] z = Enumerable.Range(0, 4).Select(i => Add<hitfish>(Go<AudioSource>("z", boss), h =>
         {
             h.hitlimit = h.bosshitlimit = 2; h.gemlimit = gemlimit; h.ttlbosses = h.whichdragon = 1; h.other = g; h.hud = hud; h.message = msg;
-            h.parenty = boss; h.explo = explo; h.xplo = Go("xplo"); h.diepivot = boss.transform; h.part = Add<ParticleSystem>(h.gameObject);
+            h.parenty = boss; h.explo = explo; h.xplo = Go("xplo"); h.diepivot = explo.transform; h.part = Add<ParticleSystem>(h.gameObject);
         })).ToArray();
         for (int i = 0; i < 4; i++) z[i].otherfishhit = z[i ^ 1];
         Run();
         spmaster.level = 10;
         boss.transform.eulerAngles = new Vector3(0, 90, 0);
         Hit(z[0]);
-        Run();
         Assert.Equal((1, 0.33f, true), (z[0].audio.plays, Hud(), z[0].audio.pitch is >= 0.8f and < 1));
         Hit(z[0], 1, "OnTriggerExit");
         Hit(z[1]);
@@ -89,18 +87,18 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         Add<dw>(mon, d => { d.target = p; d.myt = mon.transform; d.speedy = 1; d.f2 = rock.gameObject; d.roar = Go<AudioSource>("roar"); d.tt = tt;
             d.missile = Add<firefishmissile>(Go("mouth"), f => f.missile = Go("fishmissile")); });
         Add<fish>(leaper, f => (f.target, f.myt) = (p, leaper.transform));
-        var seen = new HashSet<int>();
+        var seen = new bool[3];
         for (int f = 0; f < 4000; f++)
         {
             Run();
             int[] on = Enumerable.Range(0, 3).Where(i => i == 0 ? anim.IsPlaying("fish1") : rock.IsPlaying("searock" + i)).ToArray();
             Assert.True(on.Length <= 1);
             if (on.Length == 0) continue;
-            seen.Add(on[0]);
+            seen[on[0]] = true;
             Assert.Equal(t[on[0]].position, marker.transform.position);
             if (on[0] == 0) Assert.Equal(new Vector3(30, 0, -300), mon.transform.position);
         }
-        Assert.Equal((3, new Vector3(30, 0, 700), anim.played.Count), (seen.Count, leaper.transform.position, Clones("fishmissile")));
+        Assert.Equal((true, new Vector3(30, 0, 700), true, anim.played.Count), (seen.All(b => b), leaper.transform.position, leaper.animation.playing, Clones("fishmissile")));
         spmaster.bosskills = 1;
         int n = anim.played.Count + rock.played.Count;
         Run(20);
@@ -167,10 +165,11 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         GameObject root = Go("root"), octo = Go<AudioSource>("octo", root), arm = Go("arm", octo), hurl = Go<AudioSource>("throw");
         Add<Animation>(octo);
         Add<Animation>(hurl);
+        hurl.audio.volume = 0;
         Transform p = At(0, 0, 500), zone = At(300, 0, 0);
         towards[] s = { Add<towards>(Go<Rigidbody>("a")), Add<towards>(Go<Rigidbody>("b")) };
         foreach (towards t in s) (t.target, t.rigidbody.isKinematic, t.rigidbody.useGravity) = (p, true, false);
-        Add<pirateship>(s[0].gameObject).arm = arm.transform;
+        Add<pirateship>(s[1].gameObject).arm = arm.transform;
         Add<piratesplradial>(s[0].gameObject).splashradial = Go("spl");
         var arc = Add<octthrowsplradial>(hurl, x => (x.splashradial, x.source) = (Go("spl"), Go("src").transform));
         Add<octmaster>(octo, o =>
@@ -185,9 +184,9 @@ public class BossesTwoTests : SceneTest, System.IDisposable
             Run(wait);
         }
         Run();
-        Assert.Equal(("oc2", 1, arm.transform), (octo.animation.clip, octo.audio.plays, s[0].transform.parent));
+        Assert.Equal(("oc2", 1, arm.transform), (octo.animation.clip, octo.audio.plays, s[1].transform.parent));
         Splash(15);
-        Assert.Equal((zone.position, true, 1f, arm.transform, s[0].transform), (root.transform.position, hurl.animation.playing, hurl.audio.volume, s[0].transform.parent, s[1].transform.parent));
+        Assert.Equal((zone.position, true, 1f, s[0].transform), (root.transform.position, hurl.animation.playing, hurl.audio.volume, s[1].transform.parent));
         Splash(0.6f);
         Splash(4);
         foreach (towards t in s) Assert.True(t.transform.parent == null && t.aim && Vector3.Dot(t.rigidbody.velocity.normalized, root.transform.forward) > 0.9f);
@@ -204,12 +203,11 @@ public class BossesTwoTests : SceneTest, System.IDisposable
     {
         GameObject gun = Go("gun");
         Add<octshoot>(gun, o => { o.octmissile = Go("om"); o.miss1 = o.miss2 = o.miss3 = o.miss4 = gun.transform; });
-        Hit(gun.transform, 1, "OnTriggerStay", "enemy");
         for (int f = 0; f < 680; f++)
         {
             if (f == 220) Assert.Equal(4, Clones("om"));
-            if (f == 250) gun.transform.position = -60 * Vector3.up;
-            Hit(gun.transform, 1, "OnTriggerStay", "Player");
+            if (f == 450) gun.transform.position = -60 * Vector3.up;
+            Hit(gun.transform, 1, "OnTriggerStay", f < 50 ? "enemy" : "Player");
             Run();
         }
         Assert.Equal(8, Clones("om"));
@@ -237,7 +235,7 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         Assert.Equal((0.66f, 1), (Hud(), spmaster.bosskills));
         Run(1.1f);
         Assert.True(msg.animation.clip == "message2" && top == null && spmaster.robotdie && !bottom.animation.playing);
-        Assert.Equal(new Vector3(-69.69f, -163.52f, -65.39f), Clone("death").position);
+        Assert.Equal((1, new Vector3(-69.69f, -163.52f, -65.39f)), (Clones("fire"), Clone("death").position));
         Run(3);
         Assert.Equal((gemlimit == 0, gemlimit == 0), (spmaster.levelend, fade.animation.playing));
     }
@@ -247,7 +245,10 @@ public class BossesTwoTests : SceneTest, System.IDisposable
     {
         GameObject robot = Go("robot"), weak = Go("laser", robot);
         weak.transform.position = new Vector3(0, 10, 0);
-        Hit(Add<laserkill>(weak, l => (l.death, l.parent, l.robohitlimit) = (Go("boom"), robot, 3)), 5);
+        var lk = Add<laserkill>(weak, l => (l.death, l.parent, l.robohitlimit) = (Go("boom"), robot, 3));
+        Hit(lk, 3);
+        Run(2);
+        Hit(lk, 2);
         Run(0.9f);
         Assert.True(robot != null && !spmaster.robotdie);
         Run(0.2f);
