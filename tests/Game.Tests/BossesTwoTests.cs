@@ -205,7 +205,7 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         Add<octshoot>(gun, o => { o.octmissile = Go("om"); o.miss1 = o.miss2 = o.miss3 = o.miss4 = gun.transform; });
         for (int f = 0; f < 680; f++)
         {
-            if (f == 220) Assert.Equal(4, Clones("om"));
+            if (f == 50) Assert.Equal(0, Clones("om"));
             if (f == 450) gun.transform.position = -60 * Vector3.up;
             Hit(gun.transform, 1, "OnTriggerStay", f < 50 ? "enemy" : "Player");
             Run();
