@@ -24,7 +24,7 @@ public abstract class BossesOneScene : SceneTest, IDisposable
     public void Dispose() => Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception"));
     protected static GameObject Go(string n, string tag = "Untagged", GameObject parent = null) => Host.Create(n, tag, parent);
     protected static GameObject With<T>(string n, GameObject parent = null) where T : Component, new() => Host.Add<T>(Go(n, "Untagged", parent)).gameObject;
-    protected static ParticleSystem PS(string n) => Host.Add<ParticleSystem>(Go(n));
+    protected static ParticleSystem Particles(string n) => Host.Add<ParticleSystem>(Go(n));
     protected T[] Zones<T>(int n, GameObject boss, params object[] kv) where T : MonoBehaviour, new() => Enumerable.Range(0, n).Select(i => Zone<T>(boss, kv)).ToArray();
 
     protected T Zone<T>(GameObject boss, params object[] kv) where T : MonoBehaviour, new()
@@ -144,7 +144,7 @@ public class BossesOneB52Tests : BossesOneScene
         plane = With<Renderer>("b52");
         vm = With<AudioSource>("vm");
         root = With<Animation>("path");
-        bigx = PS("bigx");
+        bigx = Particles("bigx");
         Host.Add<Rigidbody>(plane, r => r.isKinematic = true);
         Host.Add<b52pathspeed>(root, p => { p.speedy1 = 1; p.speedy2 = 2; p.speedy3 = 3; });
         parts = Enumerable.Range(0, 10).Select(i => Host.Add<dragondieparts>(With<Rigidbody>("part", plane), d => d.col = With<Collider>("col"))).ToArray();
@@ -261,7 +261,7 @@ public class BossesOneCyclopsTests : BossesOneScene
     public BossesOneCyclopsTests()
     {
         cyc = Go("cyclops");
-        glo = PS("glow");
+        glo = Particles("glow");
     }
 
     hitcyclops[] Zones() => Zones<hitcyclops>(2, cyc, "hitlimit", 2, "bosshitlimit", 2, "gemlimit", 1, "glo", glo);
@@ -343,7 +343,7 @@ public class BossesOneCyclopsTests : BossesOneScene
     [Fact]
     public void ExplosionBurstsSpawnsTheSecondAndStops()
     {
-        ParticleSystem x = PS("x"), fire = PS("fire");
+        ParticleSystem x = Particles("x"), fire = Particles("fire");
         Host.Add<cycexplosion>(cyc, e => { e.xplo = x; e.fire = fire; e.xplo2 = xplo; });
         Host.Frame();
         Host.Send(cyc, "cycparts");

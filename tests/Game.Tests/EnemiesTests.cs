@@ -5,22 +5,21 @@ using static UnityEngine.Host;
 
 public class EnemiesTests : SceneTest
 {
-    static GameObject O(string n, string tag = null, float x = 0, float y = 0, float z = 0)
+    static GameObject Place(string n, string tag = null, float x = 0, float y = 0, float z = 0)
     {
         GameObject g = Create(n, tag ?? "Untagged");
         g.transform.position = new Vector3(x, y, z);
         return g;
     }
-    static T A<T>(GameObject g, System.Action<T> s = null) where T : Component, new() { return Add(g, s); }
-    static void Hit(GameObject g, string tag, string msg = "OnTriggerEnter") { Trigger(g, msg, O(tag, tag, 9999, 9999, 9999)); }
+    static void Hit(GameObject g, string tag, string msg = "OnTriggerEnter") { Trigger(g, msg, Place(tag, tag, 9999, 9999, 9999)); }
     static int Count(string name) { return objects.Count(o => o.name == name); }
 
     static heli1 Heli()
     {
-        GameObject heli = O("heli", "enemybot", 0, 10), s = O("smoke");
-        A<AudioSource>(heli); A<AudioSource>(s); A<ParticleEmitter>(s, e => e.emit = false);
-        Transform[] wp = Enumerable.Range(0, 14).Select(i => O("wp", "waypoint", 100, 10, 100 * i).transform).ToArray();
-        return A<heli1>(heli, c => { c.waypoint = wp; c.xplo = O("xplo"); c.smoke = A<helismoke>(s); });
+        GameObject heli = Place("heli", "enemybot", 0, 10), s = Place("smoke");
+        Add<AudioSource>(heli); Add<AudioSource>(s); Add<ParticleEmitter>(s, e => e.emit = false);
+        Transform[] wp = Enumerable.Range(0, 14).Select(i => Place("wp", "waypoint", 100, 10, 100 * i).transform).ToArray();
+        return Add<heli1>(heli, c => { c.waypoint = wp; c.xplo = Place("xplo"); c.smoke = Add<helismoke>(s); });
     }
 
     [Fact]
@@ -41,8 +40,8 @@ public class EnemiesTests : SceneTest
     public void HeliWaypointRulesAndBotshootAttack()
     {
         heli1 h = Heli();
-        GameObject g = h.gameObject, zone = O("zone"), pl = O("pl", "Player", 9999);
-        A<botshoot>(zone, c => c.other = h);
+        GameObject g = h.gameObject, zone = Place("zone"), pl = Place("pl", "Player", 9999);
+        Add<botshoot>(zone, c => c.other = h);
         Frame();
         h.currentWaypoint = 13;
         Hit(g, "waypoint"); Frame();
@@ -70,11 +69,11 @@ public class EnemiesTests : SceneTest
     public void HelidieDiesAndRespawns()
     {
         spmaster.helihitlimit = 1;
-        GameObject root = O("heli"), body = O("body"), viz = O("viz");
-        GameObject sp = O("sp"), spawner = Create("spawner", "Untagged", sp), fx = O("fx");
+        GameObject root = Place("heli"), body = Place("body"), viz = Place("viz");
+        GameObject sp = Place("sp"), spawner = Create("spawner", "Untagged", sp), fx = Place("fx");
         spawner.transform.position = new Vector3(50, 0, 0);
-        A<Renderer>(viz); A<Collider>(body); A<Animation>(fx);
-        A<helidie>(body, c => { c.root = root.transform; c.viz = viz; c.xplo = O("xplo"); c.spawner = spawner.transform; c.spawnerparent = sp.transform; c.spawnanim = A<helispawnanim>(fx); });
+        Add<Renderer>(viz); Add<Collider>(body); Add<Animation>(fx);
+        Add<helidie>(body, c => { c.root = root.transform; c.viz = viz; c.xplo = Place("xplo"); c.spawner = spawner.transform; c.spawnerparent = sp.transform; c.spawnanim = Add<helispawnanim>(fx); });
         Frame();
         Assert.False(body.collider.enabled || viz.renderer.enabled);
         Run(3);
@@ -94,10 +93,10 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void HeliexploAndSpawnhelisp()
     {
-        O("cam", "MainCamera", 0, 0, -50);
-        GameObject prefab = O("heli"), x = O("xplo"), te = O("te");
-        A<spawnhelisp>(O("spawn", null, 5), c => c.heli = prefab);
-        A<Renderer>(te); A<AudioSource>(x); A<heliexplo>(x, c => c.te = te);
+        Place("cam", "MainCamera", 0, 0, -50);
+        GameObject prefab = Place("heli"), x = Place("xplo"), te = Place("te");
+        Add<spawnhelisp>(Place("spawn", null, 5), c => c.heli = prefab);
+        Add<Renderer>(te); Add<AudioSource>(x); Add<heliexplo>(x, c => c.te = te);
         Frame();
         Assert.Equal(new Vector3(5, 0, 0), GameObject.Find("heli(Clone)").transform.position);
         Run(0.3f);
@@ -111,12 +110,12 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void EnemyPlaneDiesAndReturns()
     {
-        GameObject pl = O("plane"), prop = O("prop"), body = O("body"), col = O("col");
-        A<Renderer>(pl); A<Renderer>(prop); A<Collider>(col);
-        Animation anim = A<Animation>(body);
-        ParticleSystem part = A<ParticleSystem>(body);
-        resetplane rp = A<resetplane>(O("reset"), c => { c.resetplaneanim = anim.gameObject; c.col1 = c.col2 = col; });
-        A<enemyplanedie>(body, c => { c.hitlimit = 1; c.plane = pl; c.prop = prop; c.part = part; c.xplo = O("x1"); c.xplo2 = O("x2"); c.reset = rp; });
+        GameObject pl = Place("plane"), prop = Place("prop"), body = Place("body"), col = Place("col");
+        Add<Renderer>(pl); Add<Renderer>(prop); Add<Collider>(col);
+        Animation anim = Add<Animation>(body);
+        ParticleSystem part = Add<ParticleSystem>(body);
+        resetplane rp = Add<resetplane>(Place("reset"), c => { c.resetplaneanim = anim.gameObject; c.col1 = c.col2 = col; });
+        Add<enemyplanedie>(body, c => { c.hitlimit = 1; c.plane = pl; c.prop = prop; c.part = part; c.xplo = Place("x1"); c.xplo2 = Place("x2"); c.reset = rp; });
         Frame();
         Hit(body, "missile");
         Assert.True(part.playing && spmaster.enemykill == 0);
@@ -131,10 +130,10 @@ public class EnemiesTests : SceneTest
 
     static dynamic Round<T>() where T : Component, new()
     {
-        Transform[] p = Enumerable.Range(0, 5).Select(i => O("p").transform).ToArray();
-        GameObject pl = O("pl"), s = O("s");
-        A<Animation>(pl); A<Collider>(s);
-        dynamic r = A<T>(O("round"));
+        Transform[] p = Enumerable.Range(0, 5).Select(i => Place("p").transform).ToArray();
+        GameObject pl = Place("pl"), s = Place("s");
+        Add<Animation>(pl); Add<Collider>(s);
+        dynamic r = Add<T>(Place("round"));
         r.p = p; r.pl = pl; r.s1 = r.s2 = s;
         r.enemyplane = Create("enemy", "enemy", p[1].gameObject).transform;
         return r;
@@ -145,9 +144,9 @@ public class EnemiesTests : SceneTest
     {
         planegoround a = Round<planegoround>();
         planegoround2 b = Round<planegoround2>();
-        GameObject w = O("w"), w2 = O("w2"), bot = O("bot", "botplane", 100), f = O("f"), f2 = O("f2");
-        A<planeway>(w, c => c.otherscript = a); A<planeway2>(w2, c => c.otherscript = b);
-        A<followbot>(f, c => c.target = bot.transform); A<followbot2>(f2, c => c.target = bot.transform);
+        GameObject w = Place("w"), w2 = Place("w2"), bot = Place("bot", "botplane", 100), f = Place("f"), f2 = Place("f2");
+        Add<planeway>(w, c => c.otherscript = a); Add<planeway2>(w2, c => c.otherscript = b);
+        Add<followbot>(f, c => c.target = bot.transform); Add<followbot2>(f2, c => c.target = bot.transform);
         Run(1);
         Assert.Equal(40, a.p[1].localEulerAngles.y, 1);
         Assert.InRange(f.transform.position.x, 90, 99.9f);
@@ -163,9 +162,9 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void PlanesLoopUntilStoploop()
     {
-        GameObject pl = O("pl"), g = O("g");
-        A<Animation>(pl); A<Animation>(g);
-        looptheplane l = A<looptheplane>(g, c => c.pl = pl);
+        GameObject pl = Place("pl"), g = Place("g");
+        Add<Animation>(pl); Add<Animation>(g);
+        looptheplane l = Add<looptheplane>(g, c => c.pl = pl);
         Frame();
         Seed(0); Hit(g, "loop");
         Assert.False(l.able);
@@ -178,10 +177,10 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void LasersReachMineAndToggle()
     {
-        GameObject las = O("laser"), las2 = O("laser2");
-        A<Collider>(O("mine", "mine", 0, 0, 20));
-        A<laserline>(las, c => c.offset = 1);
-        A<AudioSource>(las2); A<laserline2>(las2);
+        GameObject las = Place("laser"), las2 = Place("laser2");
+        Add<Collider>(Place("mine", "mine", 0, 0, 20));
+        Add<laserline>(las, c => c.offset = 1);
+        Add<AudioSource>(las2); Add<laserline2>(las2);
         Run(4.1f);
         Assert.True(las.transform.localScale == Vector3.zero && las2.transform.localScale == Vector3.zero && !las2.audio.playing);
         Run(4);
@@ -192,15 +191,15 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void BeamsOnWhileTargetNear()
     {
-        GameObject p = O("player", "Player"), e = O("enemy", "enemyplane", 0, 0, 500), bl = O("blade"), st = O("stream");
-        GameObject rt = O("rt", null, 0, 0, 5), ob = O("ob", null, 0, 0, 5), bt = O("bt", null, 0, 50, 30);
-        A<Renderer>(rt, r => r.enabled = false); A<AudioSource>(rt); A<Renderer>(ob); A<AudioSource>(ob); A<AudioSource>(bt);
-        A<Collider>(bl); A<onoffblade>(bl); A<Renderer>(st, r => r.enabled = false);
-        ParticleSystem part = A<ParticleSystem>(ob), bp = A<ParticleSystem>(bt);
-        A<raytube>(rt, c => { c.target = p.transform; c.max = 10; c.aa = true; });
-        A<onoffbeam>(ob, c => { c.part = part; c.rad = 10; });
-        A<lookbeam>(rt, c => { c.target = p.transform; c.rad = 10; });
-        A<beamtarget>(bt, c => { c.target = p.transform; c.parent = st.transform; c.limit1 = 10; c.limit2 = -10; c.speed = 5; c.stream = st; c.part = bp; });
+        GameObject p = Place("player", "Player"), e = Place("enemy", "enemyplane", 0, 0, 500), bl = Place("blade"), st = Place("stream");
+        GameObject rt = Place("rt", null, 0, 0, 5), ob = Place("ob", null, 0, 0, 5), bt = Place("bt", null, 0, 50, 30);
+        Add<Renderer>(rt, r => r.enabled = false); Add<AudioSource>(rt); Add<Renderer>(ob); Add<AudioSource>(ob); Add<AudioSource>(bt);
+        Add<Collider>(bl); Add<onoffblade>(bl); Add<Renderer>(st, r => r.enabled = false);
+        ParticleSystem part = Add<ParticleSystem>(ob), bp = Add<ParticleSystem>(bt);
+        Add<raytube>(rt, c => { c.target = p.transform; c.max = 10; c.aa = true; });
+        Add<onoffbeam>(ob, c => { c.part = part; c.rad = 10; });
+        Add<lookbeam>(rt, c => { c.target = p.transform; c.rad = 10; });
+        Add<beamtarget>(bt, c => { c.target = p.transform; c.parent = st.transform; c.limit1 = 10; c.limit2 = -10; c.speed = 5; c.stream = st; c.part = bp; });
         Run(1.1f);
         Assert.True(rt.tag == "enemybot" && rt.renderer.enabled && rt.audio.playing && st.renderer.enabled && bp.playing);
         Assert.True(ob.tag == "Untagged" && !bl.collider.isTrigger);
@@ -220,10 +219,10 @@ public class EnemiesTests : SceneTest
 
     static dynamic Door<T>() where T : Component, new()
     {
-        GameObject g = O(typeof(T).Name), par = O("par");
-        A<AudioSource>(g); A<Animation>(par);
-        dynamic d = A<T>(g);
-        d.p = A<ParticleSystem>(g);
+        GameObject g = Place(typeof(T).Name), par = Place("par");
+        Add<AudioSource>(g); Add<Animation>(par);
+        dynamic d = Add<T>(g);
+        d.p = Add<ParticleSystem>(g);
         d.parent = par;
         return d;
     }
@@ -231,14 +230,14 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void DoorsOpenAndClose()
     {
-        GameObject target = O("t", "Player", 500), aa = O("aa");
+        GameObject target = Place("t", "Player", 500), aa = Place("aa");
         doors d = Door<doors>();
         firstdoor f = Door<firstdoor>();
         tubedoors t = Door<tubedoors>();
         t.target = target.transform;
         t.max = 50;
-        A<AudioSource>(aa); A<Animation>(aa);
-        passdoor pd = A<passdoor>(O("pd"), c => { c.target = target.transform; c.max = 50; c.aa = aa; c.maximum = 10; });
+        Add<AudioSource>(aa); Add<Animation>(aa);
+        passdoor pd = Add<passdoor>(Place("pd"), c => { c.target = target.transform; c.max = 50; c.aa = aa; c.maximum = 10; });
         Frame();
         foreach (Component c in new Component[] { d, f, t }) Hit(c.gameObject, "missile");
         Assert.True(d.p.playing && t.p.playing && d.audio.playing && f.parent.animation.played.Count == 0);
@@ -263,11 +262,11 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void MinesSpinReverseChase()
     {
-        GameObject rm = O("rm"), arm = O("arm"), sm = O("sm");
-        rotomine r = A<rotomine>(rm, c => c.tt = 90);
-        A<mineroto>(arm, c => c.rotomain = r);
-        O("pl", "Player", 100);
-        A<Rigidbody>(sm, b => b.useGravity = false); A<slowmine>(sm);
+        GameObject rm = Place("rm"), arm = Place("arm"), sm = Place("sm");
+        rotomine r = Add<rotomine>(rm, c => c.tt = 90);
+        Add<mineroto>(arm, c => c.rotomain = r);
+        Place("pl", "Player", 100);
+        Add<Rigidbody>(sm, b => b.useGravity = false); Add<slowmine>(sm);
         Run(1);
         Assert.Equal(91, rm.transform.localEulerAngles.z, 1);
         Assert.Equal(100, sm.rigidbody.velocity.x, 3);
@@ -281,10 +280,10 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void ZonesAndShipupdown()
     {
-        GameObject craft = O("craft", "SpaceCraft"), exit = O("exit", null, 100, 50, -20), portal = O("portal"), sb = O("sb"), pp = O("pp");
-        A<Rigidbody>(craft); A<slowdown>(craft); A<AudioSource>(portal); A<scalebeam>(sb, c => c.p = pp.transform);
-        Light lt = A<Light>(O("lt"));
-        A<portalexit>(portal, c => { c.exit = exit.transform; c.plane = craft.transform; c.lt = lt; });
+        GameObject craft = Place("craft", "SpaceCraft"), exit = Place("exit", null, 100, 50, -20), portal = Place("portal"), sb = Place("sb"), pp = Place("pp");
+        Add<Rigidbody>(craft); Add<slowdown>(craft); Add<AudioSource>(portal); Add<scalebeam>(sb, c => c.p = pp.transform);
+        Light lt = Add<Light>(Place("lt"));
+        Add<portalexit>(portal, c => { c.exit = exit.transform; c.plane = craft.transform; c.lt = lt; });
         Frame();
         Trigger(portal, "OnTriggerEnter", craft);
         Assert.True(craft.transform.position == exit.transform.position && lt.range == 2300 && portal.audio.playing);
@@ -296,10 +295,10 @@ public class EnemiesTests : SceneTest
         Assert.Equal(1, craft.rigidbody.mass);
         Hit(sb, "world"); Hit(sb, "world", "OnTriggerStay"); Hit(sb, "world", "OnTriggerExit");
         Assert.Equal(1.6f, pp.transform.localScale.y, 3);
-        GameObject floor = O("floor"), ship = O("ship", null, 0, 50);
+        GameObject floor = Place("floor"), ship = Place("ship", null, 0, 50);
         floor.transform.localScale = new Vector3(1000, 1, 1000);
-        A<Collider>(floor); A<shipupdown>(ship);
-        Rigidbody rb = A<Rigidbody>(ship, r => r.useGravity = false);
+        Add<Collider>(floor); Add<shipupdown>(ship);
+        Rigidbody rb = Add<Rigidbody>(ship, r => r.useGravity = false);
         Frame();
         Assert.True(ship.transform.position.y == 85 && rb.velocity.y > 0);
         ship.transform.position = new Vector3(0, 300, 0);
@@ -310,8 +309,8 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void MissilesArmAndExplodeOnce()
     {
-        GameObject xplo = O("xplo"), m = O("m", "missile"), s = O("s", "missile");
-        A<misexplo>(m, c => c.xplo = xplo); A<misexsnake>(s, c => c.xplo = xplo);
+        GameObject xplo = Place("xplo"), m = Place("m", "missile"), s = Place("s", "missile");
+        Add<misexplo>(m, c => c.xplo = xplo); Add<misexsnake>(s, c => c.xplo = xplo);
         Frame();
         Hit(m, "world");
         Run(0.3f);
@@ -329,14 +328,14 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void MissilesHeadFlyHitAndExpire()
     {
-        GameObject pl = O("pl", "Player"), fish = O("pf-fish sp"), cm = O("cm"), g = O("g"), am = O("am", null, 10), mx = O("mx");
-        GameObject craft = O("craft", "SpaceCraft", 50), spawn = O("Spawn", null, 0, 100), mis = O("mis", "Missile");
+        GameObject pl = Place("pl", "Player"), fish = Place("pf-fish sp"), cm = Place("cm"), g = Place("g"), am = Place("am", null, 10), mx = Place("mx");
+        GameObject craft = Place("craft", "SpaceCraft", 50), spawn = Place("Spawn", null, 0, 100), mis = Place("mis", "Missile");
         pl.transform.rotation = Quaternion.Euler(0, 90, 0);
         fish.transform.rotation = Quaternion.Euler(0, 45, 0);
-        A<clustermainmissile>(cm, c => c.speed = 100); A<missilegrouproto>(g); A<misexplo>(mx); A<Camera>(O("cam", "MainCamera"));
-        A<arcticmissilesteer>(am, c => c.target = pl.transform);
-        Rigidbody rb = A<Rigidbody>(mis, r => r.useGravity = false);
-        A<MissileTrajectory>(mis, c => c.explosion = O("boom"));
+        Add<clustermainmissile>(cm, c => c.speed = 100); Add<missilegrouproto>(g); Add<misexplo>(mx); Add<Camera>(Place("cam", "MainCamera"));
+        Add<arcticmissilesteer>(am, c => c.target = pl.transform);
+        Rigidbody rb = Add<Rigidbody>(mis, r => r.useGravity = false);
+        Add<MissileTrajectory>(mis, c => c.explosion = Place("boom"));
         Frame();
         Assert.True(rb.velocity.y > 1.4f && rb.velocity.z > 14.3f);
         Collide(mis, craft, new Vector3(50, 0, 0), new Vector3(-1, 0, 0));
@@ -355,9 +354,9 @@ public class EnemiesTests : SceneTest
     [Fact]
     public void ConstrainMotionCancelsTheFlaggedAxesEachStep()
     {
-        GameObject g = O("tank");
-        Rigidbody r = A<Rigidbody>(g, b => { b.useGravity = false; b.velocity = new Vector3(1, 2, 3); });
-        A<ConstrainMotion>(g, c => c.yMotion = false);
+        GameObject g = Place("tank");
+        Rigidbody r = Add<Rigidbody>(g, b => { b.useGravity = false; b.velocity = new Vector3(1, 2, 3); });
+        Add<ConstrainMotion>(g, c => c.yMotion = false);
         Frame();
         Assert.Equal(new Vector3(0, 2, 0), r.velocity);
     }

@@ -8,7 +8,7 @@ public class PlayerTests : SceneTest
     static void Hit(GameObject go, string tag) => Hit(go, Host.Create(tag, tag));
     static void Hit(GameObject go, GameObject other, string msg = "OnTriggerEnter") => Host.Trigger(go, msg, other);
     static void Touch(float x, float y) => Host.AddTouch(new Vector2(x, y));
-    static float R(float v) => (float)System.Math.Round(v, 3);
+    static float Round3(float v) => (float)System.Math.Round(v, 3);
     static void Set(object o, string f, object v) => o.GetType().GetField(f)?.SetValue(o, v);
 
     [Fact]
@@ -52,7 +52,7 @@ public class PlayerTests : SceneTest
         dpad1 d = Dpad(true);
         Touch(100, 100);
         Host.Frame();
-        Assert.Equal((-1.158f, -0.579f), (R(spmaster.jjx), R(spmaster.jjy)));
+        Assert.Equal((-1.158f, -0.579f), (Round3(spmaster.jjx), Round3(spmaster.jjy)));
 
         Host.ReleaseTouches(); Touch(0, 0); Host.Frame();
         Assert.Equal((-7.5f, -1.5f), (d.transform.localPosition.x, spmaster.jjx));
@@ -61,7 +61,7 @@ public class PlayerTests : SceneTest
         Assert.Equal((0f, 0f), (spmaster.jjx, spmaster.jjy));
 
         Touch(100, 500); Host.Frame();
-        Assert.Equal((-1.158f, 2.5f), (R(spmaster.jjx), spmaster.jjy));
+        Assert.Equal((-1.158f, 2.5f), (Round3(spmaster.jjx), spmaster.jjy));
 
         Host.ReleaseTouches(); Host.Frame();
         Assert.Equal((0f, 0f), (spmaster.jjx, spmaster.jjy));
@@ -382,7 +382,7 @@ public class PlayerTests : SceneTest
         Assert.Equal(11, spmaster.timer);
         Assert.Equal((0.9f, 0.5f), (t1.renderer.material.mainTextureOffset.x, t2.renderer.material.mainTextureOffset.x));
         Host.Run(50, 0.5f);
-        Assert.Equal((0.1f, true), (R(tm.renderer.material.mainTextureOffset.x), tm.renderer.enabled));
+        Assert.Equal((0.1f, true), (Round3(tm.renderer.material.mainTextureOffset.x), tm.renderer.enabled));
         Host.Run(68, 0.5f);
         Assert.True(!tm.renderer.enabled && Host.levelsLoaded.Count == 0);
         Host.Run(1, 0.5f);
