@@ -168,7 +168,6 @@ namespace UnityEngine
 
     public struct LayerMask
     {
-        public int value;
     }
 
     public class Camera : Behaviour

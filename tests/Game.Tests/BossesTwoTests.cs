@@ -206,7 +206,7 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         for (int f = 0; f < 680; f++)
         {
             if (f == 50) Assert.Equal(0, Clones("om"));
-            if (f == 450) gun.transform.position = -60 * Vector3.up;
+            if (f == 450) gun.transform.position = Vector3.up * -60;
             Hit(gun.transform, 1, "OnTriggerStay", f < 50 ? "enemy" : "Player");
             Run();
         }
@@ -286,7 +286,7 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         for (int i = 0; i < 2; i++)
         {
             GameObject troll = Go<Animation>("troll");
-            troll.transform.position = Vector3.one * i;
+            troll.transform.position = new Vector3(i, i, i);
             k[i] = Add<trollkill>(Go("zone", troll), t =>
             {
                 t.death = Go("death"); t.troll = troll; t.robohitlimit = 2; t.lt = lt; t.otherscript = Add<sptroll>(troll);
@@ -295,7 +295,7 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         }
         Run();
         spmaster.gemcount = gems;
-        k[1].troll.transform.position = Vector3.one * 1.1f;
+        k[1].troll.transform.position = new Vector3(1.1f, 1.1f, 1.1f);
         Run();
         Assert.Equal("trollwalk", k[1].troll.animation.clip);
         Hit(k[0]);

@@ -73,7 +73,7 @@ public class EffectsSceneryTests : SceneTest, IDisposable
         ang.transform.eulerAngles = new Vector3(0, 10, 0);
         Host.Frame();
         Assert.Equal("(1.0, 2.0, 3.0)", pos.transform.position.ToString());
-        Assert.Equal(0, Quaternion.Angle(Quaternion.Euler(180, 0, 0), roto.transform.rotation), 2);
+        Assert.True(Quaternion.Euler(180, 0, 0) == roto.transform.rotation);
         Assert.Equal("(-69.7, -163.5, -65.4)", robo.transform.position.ToString());
         Assert.Equal(105, dragon.transform.position.y);
         Assert.Equal(40, ang.transform.eulerAngles.y, 3);

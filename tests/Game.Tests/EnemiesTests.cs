@@ -85,7 +85,7 @@ public class EnemiesTests : SceneTest
         Assert.Equal(22, sp.transform.eulerAngles.y, 3);
         Assert.Equal(spawner.transform.position, root.transform.position);
         Run(2.5f);
-        Assert.Equal(Vector3.one, fx.transform.localScale);
+        Assert.Equal(new Vector3(1, 1, 1), fx.transform.localScale);
         Run(3);
         Assert.True(viz.renderer.enabled);
     }

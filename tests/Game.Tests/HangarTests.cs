@@ -360,9 +360,9 @@ public class HangarMapTests : HangarScene
         Host.Add<highwater>(high);
         Host.Add<lowwater>(low);
         Host.Add<Renderer>(tint);
-        Add<maincolor>(tint, "thecolor", Color.red);
+        Add<maincolor>(tint, "thecolor", new Color(1, 0, 0));
         Host.Frame();
         Assert.Equal((!mobile, mobile), (high != null, low != null));
-        Assert.Equal(mobile ? Color.red : Color.white, tint.renderer.material.color);
+        Assert.Equal(mobile ? new Color(1, 0, 0) : Color.white, tint.renderer.material.color);
     }
 }
