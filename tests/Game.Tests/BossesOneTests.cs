@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // A boss scene: HUD, message, explosions and the player's gems; zones are parts of a boss.
-public abstract class BossesOneScene : SceneTest, IDisposable
+public abstract class BossesOneScene : SceneTest
 {
     protected GameObject hud, msg, xplo, explo;
     protected gems gm;
@@ -21,7 +21,6 @@ public abstract class BossesOneScene : SceneTest, IDisposable
         gm = Host.Add<gems>(p, g => { g.fade = fade; g.howmanygems = 1; });
     }
 
-    public void Dispose() => Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception"));
     protected static GameObject Go(string n, string tag = "Untagged", GameObject parent = null) => Host.Create(n, tag, parent);
     protected static GameObject With<T>(string n, GameObject parent = null) where T : Component, new() => Host.Add<T>(Go(n, "Untagged", parent)).gameObject;
     protected static ParticleSystem Particles(string n) => Host.Add<ParticleSystem>(Go(n));

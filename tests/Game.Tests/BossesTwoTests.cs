@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Each boss scene has the player's gems and end fade, a HUD, a message and a light.
-public class BossesTwoTests : SceneTest, System.IDisposable
+public class BossesTwoTests : SceneTest
 {
     GameObject hud, msg, lt, fade;
     gems g;
@@ -16,7 +16,6 @@ public class BossesTwoTests : SceneTest, System.IDisposable
         g = Add<gems>(Go<Rigidbody>("player"), x => x.fade = fade);
     }
 
-    public void Dispose() => Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception"));
 
     static void Run(float s = 0.02f) => Host.Run(s);
 

@@ -3,9 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class EffectsSceneryTests : SceneTest, IDisposable
+public class EffectsSceneryTests : SceneTest
 {
-    public void Dispose() { Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception")); }
 
     static GameObject With<T>(Action<T> set = null) where T : MonoBehaviour, new()
     {

@@ -3,9 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class EffectsTests : SceneTest, IDisposable
+public class EffectsTests : SceneTest
 {
-    public void Dispose() { Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception")); }
 
     static GameObject Go(string tag = "Untagged")
     {

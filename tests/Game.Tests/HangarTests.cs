@@ -3,13 +3,12 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public abstract class HangarScene : SceneTest, IDisposable
+public abstract class HangarScene : SceneTest
 {
     protected readonly GameObject player;
 
     protected HangarScene() { player = Host.Create("player", "Player"); }
 
-    public void Dispose() { Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception")); }
 
     // Adds T with its fields set by name, as a scene would.
     protected static T Add<T>(GameObject go, params object[] f) where T : Component, new()

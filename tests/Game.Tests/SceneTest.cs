@@ -5,8 +5,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts from an empty scene and the game's static state as the program starts with it.
-public abstract class SceneTest
+// Each test starts from an empty scene and the game's static state as the program starts with it,
+// and fails if a script threw on the way.
+public abstract class SceneTest : System.IDisposable
 {
     static readonly Dictionary<FieldInfo, object> startValues = new Dictionary<FieldInfo, object>();
 
@@ -23,4 +24,9 @@ public abstract class SceneTest
         foreach (KeyValuePair<FieldInfo, object> p in startValues) p.Key.SetValue(null, p.Value);
     }
 
+
+    public void Dispose()
+    {
+        Assert.DoesNotContain(Host.log, l => l.StartsWith("Exception"));
+    }
 }
