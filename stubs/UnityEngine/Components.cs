@@ -172,7 +172,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60;
+        internal float fieldOfView = 60;
 
         public static Camera main
         {

@@ -168,9 +168,7 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            string line = message == null ? "Null" : message.ToString();
-            Host.log.Add(line);
-            if (Host.echo) System.Console.WriteLine(line);
+            Host.log.Add(message == null ? "Null" : message.ToString());
         }
 
         public static void DrawLine(Vector3 start, Vector3 end) { }
