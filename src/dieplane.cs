@@ -18,16 +18,16 @@ public	GameObject explo;
 public	bool once;
 public	bool once2;
 public	GameObject vm;
-public	dragondieparts otherscript1;
-public	dragondieparts otherscript2;
-public	dragondieparts otherscript3;
-public	dragondieparts otherscript4;
-public	dragondieparts otherscript5;
-public	dragondieparts otherscript6;
-public	dragondieparts otherscript7;
-public	dragondieparts otherscript8;
-public	dragondieparts otherscript9;
-public	dragondieparts otherscript10;
+public	dieparts otherscript1;
+public	dieparts otherscript2;
+public	dieparts otherscript3;
+public	dieparts otherscript4;
+public	dieparts otherscript5;
+public	dieparts otherscript6;
+public	dieparts otherscript7;
+public	dieparts otherscript8;
+public	dieparts otherscript9;
+public	dieparts otherscript10;
 public	ParticleSystem bigx;
 
 public	dieplane()

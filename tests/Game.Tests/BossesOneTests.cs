@@ -136,7 +136,7 @@ public class BossesOneB52Tests : BossesOneScene
     GameObject plane, vm, root;
     ParticleSystem bigx;
     dieplane die;
-    dragondieparts[] parts;
+    dieparts[] parts;
 
     public BossesOneB52Tests()
     {
@@ -146,7 +146,7 @@ public class BossesOneB52Tests : BossesOneScene
         bigx = Particles("bigx");
         Host.Add<Rigidbody>(plane, r => r.isKinematic = true);
         Host.Add<b52pathspeed>(root, p => { p.speedy1 = 1; p.speedy2 = 2; p.speedy3 = 3; });
-        parts = Enumerable.Range(0, 10).Select(i => Host.Add<dragondieparts>(With<Rigidbody>("part", plane), d => d.col = With<Collider>("col"))).ToArray();
+        parts = Enumerable.Range(0, 10).Select(i => Host.Add<dieparts>(With<Rigidbody>("part", plane), d => d.col = With<Collider>("col"))).ToArray();
         die = Host.Add<dieplane>(plane, d =>
         {
             d.shooter1 = Go("gun");
@@ -160,10 +160,11 @@ public class BossesOneB52Tests : BossesOneScene
     hitb52 Zone() => Zone<hitb52>(plane, "hitlimit", 2, "bosshitlimit", 2, "gemlimit", 1, "ttlbosses", 1, "otherscript", die);
 
     [Fact]
-    public void B52FallsAtItsHitLimitBreaksUpOnTheFloorAndEndsTheLevel()
+    public void B52ShotDownAfter20SecondsFallsBreaksUpOnTheFloorAndEndsTheLevel()
     {
         hitb52 z1 = Zone(), z2 = Zone();
         Begin(1);
+        Host.Run(20);
         Assert.Equal(2, root.animation["path2"].speed);
         Hit(z1);
         Assert.True(plane.rigidbody.isKinematic);
@@ -180,6 +181,7 @@ public class BossesOneB52Tests : BossesOneScene
         Assert.All(parts, p => Assert.True(p.rigidbody.velocity.z < -20));
         Assert.Equal(0.0001f, root.animation["path3"].speed);
         Host.Run(5);
+        Assert.All(parts, p => Assert.True(p && p.rigidbody.velocity.y < -10));
         Assert.Equal(new[] { "score" }, Host.levelsLoaded);
         Assert.Null(Msg());
     }
