@@ -30,9 +30,8 @@ public class prevplane : UnityEngine.MonoBehaviour
             // Stepping back from plane 0 wraps to plane 3.
             if (mpmaster.chooseplane < 0)
                 mpmaster.chooseplane = 3;
-            // Only reaching plane 0 starts a hangar coroutine here.
-            if (mpmaster.chooseplane == 0)
-                this.StartCoroutine_Auto(this.otherscript.plane4());
+            // As in nextplane, every step swaps the hangar over to the newly chosen plane.
+            this.StartCoroutine_Auto(this.otherscript.plane4out());
         }
     }
 

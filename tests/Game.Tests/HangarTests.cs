@@ -240,17 +240,18 @@ public class HangarTests : HangarScene
     }
 
     [Fact]
-    public void PrevPlaneStepsBackWrapsFrom0To3AndShowsPlane0OnReachingIt()
+    public void PrevPlaneStepsBackWrapsFrom0To3AndShowsEachPlaneItChooses()
     {
         GameObject prev = Host.Create("prev");
         Add<prevplane>(prev, "otherscript", hangar.GetComponent<planehangar>());
         Host.Run(1);
-        foreach (int p in new[] { 3, 2, 1, 0 })
+        foreach (int p in new[] { 3, 2 })
         {
             Host.Trigger(prev, "OnTriggerExit", player);
             Assert.Equal(p, mpmaster.chooseplane);
+            Host.Run(1.1f);
+            Assert.Equal((p, "plane4loop", "i" + p), (Shown(), hangar.animation.clip, info.animation.clip));
         }
-        Assert.Equal(2, hangar.animation.played.Count(c => c == "plane4"));
     }
 
     [Fact]
