@@ -24,16 +24,16 @@ public class ConstrainMotion : MonoBehaviour {
 
 
 /// <summary>
-/// Components whose flag is false are zeroed before negating. So only axes with the flag true have
-/// their local velocity cancelled, with a mass-independent change.
+/// Components whose flag is true (motion allowed) are zeroed before negating. So only axes with the
+/// flag false have their local velocity cancelled, with a mass-independent change.
 /// </summary>
 public void FixedUpdate () {
          var v = transform.InverseTransformDirection(rigidbody.velocity);
-         if (!xMotion)
+         if (xMotion)
              v.x = 0;
-         if (!yMotion)
+         if (yMotion)
              v.y = 0;
-         if (!zMotion)
+         if (zMotion)
              v.z = 0;
          rigidbody.AddRelativeForce(-v, ForceMode.VelocityChange);
  }

@@ -113,8 +113,10 @@ public class hitdragon : MonoBehaviour
                 yield return null;
                 // The boss counts as killed only when its dragon's count (bosshits for whichdragon 1
                 // parts, boss2hits for whichdragon 2), shared by all its parts, reaches bosshitlimit.
-                if (!((whichdragon == 2 ? spmaster.boss2hits : spmaster.bosshits) < bosshitlimit))
+                // Only the first part to find its boss at the limit kills it.
+                if (!((whichdragon == 2 ? spmaster.boss2hits : spmaster.bosshits) < bosshitlimit) && parenty != spmaster.killedboss)
                 {
+                    spmaster.killedboss = parenty;
                     // Either dragon raises bosskills to 2 once any boss is already down, and to 1
                     // when none is. The order matters: if the ==0 test came first, a first kill
                     // would move 0 to 1 and then on to 2.

@@ -95,9 +95,10 @@ public class hitdragon02 : MonoBehaviour
                 yield return null;
                 yield return null;
                 // The kill test reads boss2hits, so all parts using this script share a single
-                // limit.
-                if (!(spmaster.boss2hits < bosshitlimit))
+                // limit. Only the first part to find its boss at the limit kills it.
+                if (!(spmaster.boss2hits < bosshitlimit) && parenty != spmaster.killedboss)
                 {
+                    spmaster.killedboss = parenty;
                     // bosskills moves from 0 to 1, and from 1 or more to 2. The >=1 tests come
                     // before the ==0 tests so that one kill is not counted twice.
                     if (whichdragon == 1 && spmaster.bosskills >= 1)

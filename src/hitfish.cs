@@ -140,8 +140,11 @@ public class hitfish : MonoBehaviour
                 yield return null;
                 yield return null;
                 yield return null;
-                if (!(spmaster.bosshits < bosshitlimit))
+                // Only the first pair to find the fish at the limit kills it, even while the kill
+                // below waits 3 seconds before destroying parenty.
+                if (!(spmaster.bosshits < bosshitlimit) && parenty != spmaster.killedboss)
                 {
+                    spmaster.killedboss = parenty;
                     print("fish is dead");
                     // The fish's yaw is saved before parenty is destroyed, so it can still be read
                     // after the fish is gone.

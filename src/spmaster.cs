@@ -32,4 +32,6 @@ public class spmaster : MonoBehaviour
     public static bool ps3controller;
     public static bool xbox360controller;
     public static string testcirc;
+    // The boss whose kill has run, so parts that reach the limit in the same frames kill it once.
+    public static GameObject killedboss;
 }

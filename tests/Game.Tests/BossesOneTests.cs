@@ -389,6 +389,21 @@ public class BossesOneDragonTests : BossesOneScene
     }
 
     [Fact]
+    public void PartsFinishedInTheSameFrameKillTheirDragonOnce()
+    {
+        object[] set = { "hitlimit", 1, "bosshitlimit", 2, "gemlimit", 1, "ttlbosses", 2, "whichdragon", 1 };
+        hitdragon[] z1 = Zones<hitdragon>(2, Go("dragon1"), set);
+        hitdragon02[] z2 = Zones<hitdragon02>(2, Go("dragon2"), set);
+        Begin(0);
+        foreach (hitdragon z in z1) Enter(z);
+        Host.Run(0.1f);
+        Assert.Equal((1, 1), (spmaster.bosskills, spmaster.enemykill));
+        foreach (hitdragon02 z in z2) Enter(z);
+        Host.Run(0.1f);
+        Assert.Equal((2, 2), (spmaster.bosskills, spmaster.enemykill));
+    }
+
+    [Fact]
     public void PartIsPushedThriceFallsThenSlowsOnTheFloorAndSinks()
     {
         GameObject p = Go("part"), col = With<Collider>("col");

@@ -49,12 +49,12 @@ public class BossesTwoTests : SceneTest
         GameObject boss = Go("monster"), explo = Go<fishdieroto>("explo");
         Add<Rigidbody>(explo).useGravity = false;
         Add<fishdieparts>(explo).die = true;
-        hitfish[] z = Enumerable.Range(0, 4).Select(i => Add<hitfish>(Go<AudioSource>("z", boss), h =>
+        hitfish[] z = Enumerable.Range(0, 6).Select(i => Add<hitfish>(Go<AudioSource>("z", boss), h =>
         {
             h.hitlimit = h.bosshitlimit = 2; h.gemlimit = gemlimit; h.ttlbosses = h.whichdragon = 1; h.other = g; h.hud = hud; h.message = msg;
             h.parenty = boss; h.explo = explo; h.xplo = Go("xplo"); h.diepivot = explo.transform; h.part = Add<ParticleSystem>(h.gameObject);
         })).ToArray();
-        for (int i = 0; i < 4; i++) z[i].otherfishhit = z[i ^ 1];
+        for (int i = 0; i < 6; i++) z[i].otherfishhit = z[i ^ 1];
         Run();
         spmaster.level = 10;
         boss.transform.eulerAngles = new Vector3(0, 90, 0);
@@ -65,6 +65,7 @@ public class BossesTwoTests : SceneTest
         Run(0.1f);
         Assert.Equal((0.66f, 1, 0, true, 0), (Hud(), spmaster.bosshits, z[1].audio.plays, z[1].part.playing, spmaster.bosskills));
         Hit(z[3], 2);
+        Hit(z[5], 2);
         Run(0.1f);
         Assert.Equal((1, 1, 11 - gemlimit, "message2"), (spmaster.bosskills, spmaster.enemykill, spmaster.level, msg.animation.clip));
         Assert.Equal(90, Clone("explo").eulerAngles.y, 1);

@@ -352,12 +352,12 @@ public class EnemiesTests : SceneTest
     }
 
     [Fact]
-    public void ConstrainMotionCancelsTheFlaggedAxesEachStep()
+    public void ConstrainMotionCancelsTheDisabledAxesEachStep()
     {
         GameObject g = Place("tank");
         Rigidbody r = Add<Rigidbody>(g, b => { b.useGravity = false; b.velocity = new Vector3(1, 2, 3); });
         Add<ConstrainMotion>(g, c => c.yMotion = false);
         Frame();
-        Assert.Equal(new Vector3(0, 2, 0), r.velocity);
+        Assert.Equal(new Vector3(1, 0, 3), r.velocity);
     }
 }
