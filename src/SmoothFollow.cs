@@ -51,7 +51,8 @@ if(!mpmaster.bots)
 
 print("follow");
 
-	tvmissile = GameObject.FindWithTag("tvmissile").transform;
+	GameObject tv = GameObject.FindWithTag("tvmissile");
+	tvmissile = tv ? tv.transform : null;
 	
 		if(tvmissile != null){
 		target = tvmissile;
@@ -73,14 +74,16 @@ mpmaster.putvmissile = false;
 	
 	public void LateUpdate () {
 	
-	// While the flag is set, a lost missile reference is searched for again. Otherwise the camera
-	// always falls back to the craft.
+	// While the flag is set, a lost missile reference is searched for again, and the camera follows
+	// the craft until one is found. Otherwise the camera always falls back to the craft.
 	if(mpmaster.tvmissilelaunched){
 		// target tv missile when active
 			if(tvmissile == null){
 			
 			print(" tv missile null");
-			tvmissile = GameObject.FindWithTag("tvmissile").transform;
+			target = deftarget;
+			GameObject tv = GameObject.FindWithTag("tvmissile");
+			tvmissile = tv ? tv.transform : null;
 				if(tvmissile != null){
 				target = tvmissile;
 				print("found tv missile");

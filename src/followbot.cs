@@ -46,11 +46,10 @@ public class followbot : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Called every second to look for a target; FindWithTag returns null when no "botplane"
-	/// exists, and .transform on that throws.
+	/// Called every second to look for a target; while no "botplane" exists it keeps none.
 	/// </summary>
 	public void find () {
-				if (target == null)
+				if (target == null && GameObject.FindWithTag ("botplane") != null)
 						target = GameObject.FindWithTag ("botplane").transform;
 		}
 		

@@ -59,12 +59,12 @@ public class spdamage : MonoBehaviour {
     }
 
     /// <summary>
-    /// Damage grows by 0.5 per second for as long as a laser stays in contact. The death check in
-    /// OnTriggerEnter does not run here.
+    /// Damage grows by 0.5 per second for as long as a laser stays in contact, until it reaches 0
+    /// and the plane is destroyed.
     /// </summary>
     public void OnTriggerStay(Collider other) {
         taggy = other.gameObject.tag;
-        if(taggy == "laser") {
+        if(taggy == "laser" && end == false) {
             UnityEngine.Debug.Log(" laser  hit");
             float scalex;
             scalex = (float)(dam.localScale.x + (float)(.5f * Time.deltaTime));
@@ -73,6 +73,9 @@ public class spdamage : MonoBehaviour {
             t.x = (float)scalex;
             dam.localScale = t;
             this.shake();
+            if(dam.localScale.x >= 0) {
+                StartCoroutine(this.destro());
+            }
         }
     }
 

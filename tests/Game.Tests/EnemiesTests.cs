@@ -146,7 +146,7 @@ public class EnemiesTests : SceneTest
         planegoround2 b = Round<planegoround2>();
         GameObject w = Place("w"), w2 = Place("w2"), bot = Place("bot", "botplane", 100), f = Place("f"), f2 = Place("f2");
         Add<planeway>(w, c => c.otherscript = a); Add<planeway2>(w2, c => c.otherscript = b);
-        Add<followbot>(f, c => c.target = bot.transform); Add<followbot2>(f2, c => c.target = bot.transform);
+        Add<Renderer>(f); Add<Renderer>(f2); Add<followbot>(f, c => c.target = bot.transform); Add<followbot2>(f2, c => (c.target, c.planerendy) = (bot.transform, f2));
         Run(1);
         Assert.Equal(40, a.p[1].localEulerAngles.y, 1);
         Assert.InRange(f.transform.position.x, 90, 99.9f);
@@ -157,6 +157,9 @@ public class EnemiesTests : SceneTest
         Assert.False(b.s1.collider.enabled);
         Run(6);
         Assert.True(b.s1.collider.enabled && b.enemyplane.parent == b.p[1]);
+        Object.Destroy(bot); Run(1.1f);
+        Place("bot2", "botplane", -100); Run(2);
+        Assert.True(f.transform.position.x < 0);
     }
 
     [Fact]

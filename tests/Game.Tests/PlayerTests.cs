@@ -244,8 +244,8 @@ public class PlayerTests : SceneTest
         Assert.Equal(-0.08f, d.dam.localScale.x, 4);
         Hit(packs[2], "SpaceCraft");
         Assert.Equal(-0.589f, d.dam.localScale.x, 4);
-        Hit(d.gameObject, "mine");
-        Assert.True(spmaster.planeisdestroyed);
+        for (int i = 0; i < 60; i++) { Hit(d.gameObject, laser, "OnTriggerStay"); Host.Frame(); }
+        Assert.Equal((true, 0f), (spmaster.planeisdestroyed, d.dam.localScale.x));
     }
 
     [Fact]

@@ -28,9 +28,14 @@ public class ScreensCameraTests : SceneTest
         Assert.Equal(100, cam.transform.position.x, 2);
 
         Object.Destroy(tv);
-        At("tv2", new Vector3(-50, 0, 0), "tvmissile");
+        GameObject tv2 = At("tv2", new Vector3(-50, 0, 0), "tvmissile");
         Host.Run(0.04f);
         Assert.Equal(-50, cam.transform.position.x, 2);
+
+        Object.Destroy(tv2);
+        Host.Send(cam, "followtvmissile");
+        Host.Run(1);
+        Assert.Equal(0, cam.transform.position.x, 2);
 
         mpmaster.putvmissile = true;
         Host.Send(cam, "notvmissile");
