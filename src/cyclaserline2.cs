@@ -68,6 +68,8 @@ public class cyclaserline2 : MonoBehaviour {
 				if (hit.transform.gameObject.tag == "stay")
 					ishit = false;
 			}
+			else
+				ishit = false;
 			UnityEngine.Debug.DrawLine(this.transform.position, hit.point);
 		}
 		if(!able)

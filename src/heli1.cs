@@ -76,10 +76,10 @@ public class heli1 : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        // once gates this check; the reset coroutine only clears it, so the flag has to be set
-        // elsewhere to debounce repeated waypoint triggers.
+        // once blocks further waypoint triggers until the reset coroutine clears it 4 s later.
         if (other.gameObject.tag == "waypoint" && !once)
         {
+            once = true;
             currentWaypoint += wpdirection;
             StartCoroutine(reset());
         }

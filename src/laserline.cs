@@ -85,6 +85,10 @@ public class laserline : MonoBehaviour
                     transform.localScale = localScale4;
                 }
             }
+            else
+            {
+                ishit = false;
+            }
         }
         // While off the beam is shrunk to nothing instead of disabled, so Update keeps running.
         bool flag6 = !this.able;

@@ -18,12 +18,11 @@ public class mineroto : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool flag = other.gameObject.tag == "mine";
+        // able is cleared on a hit, so hits in the next quarter second do not reverse it again.
+        bool flag = other.gameObject.tag == "mine" && this.able;
         if (flag)
         {
             print(" hit roto mine");
-            // able is cleared here but not checked before changedir, so hits in the quarter second
-            // still call it.
             this.rotomain.changedir();
             this.able = false;
             this.StartCoroutine(this.reset());

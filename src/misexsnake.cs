@@ -24,8 +24,8 @@ public class misexsnake : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         bool finalm = true;
-        // once is set but not checked, so each mine contact while alive spawns another blast.
-        bool flag = this.arm == finalm && other.gameObject.tag == "mine";
+        // once makes only the first mine contact spawn a blast.
+        bool flag = this.arm == finalm && !this.once && other.gameObject.tag == "mine";
         if (flag)
         {
             this.once = true;

@@ -26,10 +26,11 @@ public class piratesplradial : MonoBehaviour
 
 	public virtual IEnumerator splash()
 	{
-		// Splash spawns 0.5 s after touching the floor, then further splashes are blocked for 2 s.
+		// Further splashes are blocked from the floor touch; the splash spawns 0.5 s after it, and
+		// the block lasts 2 s more.
+		able = true;
 		yield return new WaitForSeconds(0.5f);
 		Instantiate(splashradial, ((Component)this).transform.position, ((Component)this).transform.rotation);
-		able = true;
 		StartCoroutine_Auto(reset());
 		yield break;
 	}

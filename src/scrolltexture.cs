@@ -8,12 +8,12 @@ public float scrollSpeed = 0.5f;
 public float offset;
 
 /// <summary>
-/// Called every 0.05 s; the main texture scrolls down while the bump map scrolls sideways by the
-/// same offset.
+/// Called every 0.05 s; the main texture scrolls down by scrollSpeed per second while the bump map
+/// scrolls sideways by the same offset.
 /// </summary>
 public
 void  tex (){
-offset += scrollSpeed * Time.deltaTime;
+offset += scrollSpeed * 0.05f;
 renderer.material.mainTextureOffset = new Vector2 (0, -offset);
 renderer.material.SetTextureOffset ("_BumpMap", new Vector2(offset, 0));
 }

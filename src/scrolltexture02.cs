@@ -12,7 +12,7 @@ public float offset;
 /// </summary>
 public
 void  tex (){
-offset += scrollSpeed * Time.deltaTime;
+offset += scrollSpeed * 0.05f;
 renderer.material.mainTextureOffset = new Vector2 (0, offset);
 }
 

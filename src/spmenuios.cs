@@ -27,9 +27,10 @@ public class spmenuios : MonoBehaviour {
     /// </summary>
     public void Awake() {
         xx= ((float)0.29f);
-        // A 2048-wide screen becomes 1024x768, while this pass still uses the old width.
+        // A 2048-wide screen becomes 1024x768, so it takes the 1024 offset.
         if(Screen.width == 2048) {
             Screen.SetResolution(1024, 768, true);
+            xx= ((float)0.08f);
         }
 
         if(Screen.width == 1136) {

@@ -28,8 +28,8 @@ public class tornadotex : MonoBehaviour
 
  public virtual void tex()
  {
-  // deltaTime here is the last frame's length, not the 0.05 s invoke interval.
-  offset+=3.5f*Time.deltaTime;
+  // Called every 0.05 s, so the offset grows 3.5 per second whatever the frame rate.
+  offset+=3.5f*0.05f;
   renderer.material.mainTextureOffset = new Vector2(offset,0);
  }
 

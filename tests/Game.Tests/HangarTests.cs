@@ -87,13 +87,13 @@ public class HangarLevelSelectTests : HangarScene
     }
 
     [Fact]
-    public void At2048TheScreenTurns1024x768FullAndTheButtonsKeepTheDefaultShare()
+    public void At2048TheScreenTurns1024x768FullAndTheButtonsTakeThe1024Share()
     {
         Host.SetScreen(2048, 1536);
         Menu<spmenuios>(0);
         Assert.Equal((1024, 768, true), (Screen.width, Screen.height, Screen.fullScreen));
         Host.Frame();
-        Assert.Equal(1024 * 0.29f, GUI.drawn[0].Key.x);
+        Assert.Equal(1024 * 0.08f, GUI.drawn[0].Key.x);
     }
 }
 
