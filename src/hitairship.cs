@@ -72,7 +72,9 @@ yield return null;
 yield return null;
 
 	gameObject.renderer.enabled = true;
-	if(spmaster.airshiphits >=8){
+	// Only the first part to find the airship at eight kills it.
+	if(spmaster.airshiphits >=8 && parenty != spmaster.killedboss){
+		spmaster.killedboss = parenty;
 		spmaster.bosskills += 1;
 
 	message.animation.Play("message2");

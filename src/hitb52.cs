@@ -80,8 +80,10 @@ public class hitb52 : MonoBehaviour
             yield return null;
             yield return null;
             gameObject.renderer.enabled = true;
-            if (!(spmaster.bosshits < bosshitlimit))
+            // Only the first part to find the boss at the limit kills it; the parts stay after.
+            if (!(spmaster.bosshits < bosshitlimit) && parenty != spmaster.killedboss)
             {
+                spmaster.killedboss = parenty;
                 // Killing the boss without enough gems shows the message after 4 seconds.
                 if (!(spmaster.gemcount >= gemlimit))
                     Invoke("gomessage", 4);

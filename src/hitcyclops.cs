@@ -82,8 +82,10 @@ public class hitcyclops : MonoBehaviour
             yield return null;
             yield return null;
             gameObject.renderer.enabled = true;
-            if (spmaster.bosshits >= bosshitlimit)
+            // Only the first part to find the boss at the limit kills it.
+            if (spmaster.bosshits >= bosshitlimit && parenty != spmaster.killedboss)
             {
+                spmaster.killedboss = parenty;
                 spmaster.bosskills++;
                 spmaster.enemykill++;
                 // Destroying parenty also removes this object if it is a child.

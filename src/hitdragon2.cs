@@ -72,9 +72,10 @@ public class hitdragon2 : MonoBehaviour
                 yield return null;
                 yield return null;
                 // The airship is destroyed when 11 parts have been counted. This number is fixed
-                // here and not set in the Inspector.
-                if (spmaster.airshiphits2 >= 11)
+                // here and not set in the Inspector. Only the first part to find it there kills it.
+                if (spmaster.airshiphits2 >= 11 && parenty != spmaster.killedboss)
                 {
+                    spmaster.killedboss = parenty;
                     message.GetComponent<Animation>().Play("message2");
                     print("airship destroyed");
                     Instantiate(explo, parenty.transform.position, parenty.transform.rotation);

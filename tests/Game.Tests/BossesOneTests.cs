@@ -63,7 +63,7 @@ public class BossesOneAirshipTests : BossesOneScene
     public void AirshipFallsAtEightZonesAndEndsTheLevelThroughGems()
     {
         GameObject ship = Go("ship");
-        hitairship[] zones = Zones<hitairship>(8, ship, "hitlimit", 2, "gemlimit", 1);
+        hitairship[] zones = Zones<hitairship>(9, ship, "hitlimit", 2, "gemlimit", 1);
         Begin(1);
         Enter(zones[0]);
         Host.Frame();
@@ -73,6 +73,7 @@ public class BossesOneAirshipTests : BossesOneScene
         Assert.Equal(0.66f, Hud());
         Assert.True(zones[0].part.playing && GameObject.Find("xplo(Clone)"));
         Assert.True(ship && Msg() == null);
+        Enter(zones[8]); Enter(zones[8], "OnTriggerExit");
         Hit(zones[7]);
         Assert.False(ship);
         Assert.Equal(1, spmaster.bosskills);
@@ -87,7 +88,7 @@ public class BossesOneAirshipTests : BossesOneScene
     {
         GameObject ship = Go("ship"), ship2 = Go("ship2");
         hitairship[] zones = Zones<hitairship>(8, ship, "hitlimit", 2, "gemlimit", 1);
-        hitdragon2[] zones2 = Zones<hitdragon2>(11, ship2, "hitlimit", 2);
+        hitdragon2[] zones2 = Zones<hitdragon2>(12, ship2, "hitlimit", 2);
         Begin(0);
         Enter(zones[0], tag: "Untagged");
         Enter(zones[0]);
@@ -103,9 +104,11 @@ public class BossesOneAirshipTests : BossesOneScene
         foreach (hitdragon2 z in zones2.Take(10)) Hit(z);
         Assert.Equal(10, spmaster.airshiphits2);
         Assert.True(ship2);
+        Enter(zones2[11]); Enter(zones2[11], "OnTriggerExit");
         Hit(zones2[10]);
         Assert.False(ship2);
         Assert.Equal(1, spmaster.bosskills);
+        Assert.Equal(2, Host.objects.Count(o => o.name == "explo(Clone)"));
     }
 
     [Fact]
@@ -162,13 +165,14 @@ public class BossesOneB52Tests : BossesOneScene
     [Fact]
     public void B52ShotDownAfter20SecondsFallsBreaksUpOnTheFloorAndEndsTheLevel()
     {
-        hitb52 z1 = Zone(), z2 = Zone();
+        hitb52 z1 = Zone(), z2 = Zone(), z3 = Zone();
         Begin(1);
         Host.Run(20);
         Assert.Equal(2, root.animation["path2"].speed);
         Hit(z1);
         Assert.True(plane.rigidbody.isKinematic);
         Hit(z2);
+        Hit(z3);
         Assert.Equal(1, spmaster.bosskills);
         Assert.Equal(1, spmaster.enemykill);
         Assert.Null(GameObject.Find("gun"));
@@ -291,9 +295,9 @@ public class BossesOneCyclopsTests : BossesOneScene
     {
         hitcyclops[] z = Zones();
         Begin(0);
-        Hit(z[0]);
+        Enter(z[0]); Enter(z[0], "OnTriggerExit");
         Hit(z[1]);
-        Assert.Equal("message2", Msg());
+        Assert.Equal((1, 1, "message2"), (spmaster.bosskills, spmaster.enemykill, Msg()));
         Host.Run(7);
         Assert.Empty(Host.levelsLoaded);
     }
