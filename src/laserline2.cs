@@ -96,6 +96,10 @@ public class laserline2 : MonoBehaviour
                     ishit = false;
                 }
             }
+            else
+            {
+                ishit = false;
+            }
             // With no hit the point is the zero vector, so the line goes to the origin.
             Debug.DrawLine(transform.position, raycastHit.point);
         }

@@ -26,9 +26,10 @@ public class spmenudemo : MonoBehaviour {
         // The default is 0.29. Known widths override it, then the aspect ratio checks override
         // those.
         xx= ((float)0.29f);
-        // A 2048-wide screen is changed to 1024x768, but this pass has already read the old width.
+        // A 2048-wide screen is changed to 1024x768, so it takes the 1024 value.
         if(Screen.width == 2048) {
             Screen.SetResolution(1024, 768, true);
+            xx= ((float)0.08f);
         }
 
         if(Screen.width == 1136) {

@@ -27,10 +27,10 @@ public class spmenudemomibile : MonoBehaviour {
     /// </summary>
     public void Awake() {
         xx= ((float)0.29f);
-        // At 2048 wide the resolution drops to 1024x768. The width checks below still see the old
-        // width in this pass.
+        // At 2048 wide the resolution drops to 1024x768, so it takes the 1024 value.
         if(Screen.width == 2048) {
             Screen.SetResolution(1024, 768, true);
+            xx= ((float)0.08f);
         }
 
         // 1136 and 960 keep the 0.29 default, 1024 gets 0.08, and 800 gets -0.02.
