@@ -80,7 +80,8 @@ public class hitb52 : MonoBehaviour
             yield return null;
             yield return null;
             gameObject.renderer.enabled = true;
-            // Only the first part to find the boss at the limit kills it; the parts stay after.
+            // Only the first part to find the boss at the limit kills it; the others are not
+            // destroyed with it, so this also holds for parts finished later.
             if (!(spmaster.bosshits < bosshitlimit) && parenty != spmaster.killedboss)
             {
                 spmaster.killedboss = parenty;

@@ -32,6 +32,7 @@ public class spmaster : MonoBehaviour
     public static bool ps3controller;
     public static bool xbox360controller;
     public static string testcirc;
-    // The boss whose kill has run, so parts that reach the limit in the same frames kill it once.
+    // The boss whose kill has run, so parts that reach the limit together with or after the one
+    // that killed it don't kill it again.
     public static GameObject killedboss;
 }
